@@ -1,0 +1,254 @@
+namespace pelvavio.Editlist
+{
+    public partial class EditListControllerWrapper : System.IDisposable
+    {
+        private unsafe GUI_Common.EditListController* _controller;
+
+        private pelvavio.Interface.FilterChain _fc;
+
+        public delegate System.Drawing.Size ButtonSizeCallback(string text);
+        public static ButtonSizeCallback buttonSizeCallback;
+        public delegate System.Drawing.Size CheckBoxSizeCallback(string text);
+        public static CheckBoxSizeCallback checkBoxSizeCallback;
+        public delegate System.Drawing.Size ComboBoxSizeCallback(string text);
+        public static ComboBoxSizeCallback comboBoxSizeCallback;
+        public delegate System.Drawing.Size LabelSizeCallback(string text, pelvavio.Base.FontTypes ft);
+        public static LabelSizeCallback labelSizeCallback;
+        public delegate System.Drawing.Size RadioButtonSizeCallback(string text);
+        public static RadioButtonSizeCallback radioButtonSizeCallback;
+
+        /// <summary>
+        /// Collapses the Alt, Shift and Control bits of a key value into one MODIFIER value. Any
+        /// other key bits are ignored, so a plain letter key maps to NONE.
+        /// </summary>
+        private static GUI_Common.MODIFIER convertKeysToMODIFIER(System.Windows.Forms.Keys key)
+        {
+            GUI_Common.MODIFIER _m;
+            bool alt;
+            bool shift;
+            bool ctrl;
+            alt = (key & System.Windows.Forms.Keys.Alt) == System.Windows.Forms.Keys.Alt;
+            shift = (key & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift;
+            ctrl = (key & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control;
+            _m = GUI_Common.MODIFIER.NONE;
+            if (alt)
+                _m = GUI_Common.MODIFIER.ALT;
+            if (shift)
+                _m = alt ? (GUI_Common.MODIFIER.ALT | GUI_Common.MODIFIER.SHIFT) : GUI_Common.MODIFIER.SHIFT;
+            // Control is handled last and overwrites whatever Alt and Shift produced, so every
+            // combination of the three flags gets its own branch.
+            if (ctrl)
+            {
+                if (alt)
+                {
+                    if (!shift)
+                        _m = GUI_Common.MODIFIER.CTRL | GUI_Common.MODIFIER.ALT;
+                    else
+                        _m = GUI_Common.MODIFIER.CTRL | GUI_Common.MODIFIER.ALT | GUI_Common.MODIFIER.SHIFT;
+                }
+                else
+                {
+                    if (!shift)
+                        _m = GUI_Common.MODIFIER.CTRL;
+                    else
+                        _m = GUI_Common.MODIFIER.CTRL | GUI_Common.MODIFIER.SHIFT;
+                }
+            }
+            return _m;
+        }
+
+        public unsafe void reset()
+        {
+            Module1.arf(_controller, false);
+        }
+
+        public unsafe void dump()
+        {
+            Module1.are(_controller);
+        }
+
+        public pelvavio.Interface.FilterChain FilterChain
+        {
+            get
+            {
+                return _fc;
+            }
+        }
+
+        /// <summary>
+        /// Each read wraps the controller's current model in a new wrapper, so two reads give two
+        /// distinct objects. Returns null when the controller has no model.
+        /// </summary>
+        public unsafe EditListModelWrapper Tree
+        {
+            get
+            {
+                GUI_Common.EditListModel* model;
+                model = Module1.ard(_controller);
+                if (model == null)
+                    return null;
+                return new EditListModelWrapper(model);
+            }
+        }
+
+        /// <summary>
+        /// Returns null when no filter step is active. Otherwise each read makes a fresh wrapper.
+        /// </summary>
+        public unsafe EditListModelFSWrapper ActiveFilterStep
+        {
+            get
+            {
+                GUI_Common.EditListModelFS* ef;
+                ef = Module1.arc(_controller);
+                if (ef == null)
+                    return null;
+                return new EditListModelFSWrapper(ef);
+            }
+        }
+
+        /// <summary>
+        /// Returns null when no filter is active. Otherwise each read makes a fresh wrapper.
+        /// </summary>
+        public unsafe EditListModelFilterWrapper ActiveFilter
+        {
+            get
+            {
+                GUI_Common.EditListModelFilter* ef;
+                ef = Module1.arb(_controller);
+                if (ef == null)
+                    return null;
+                return new EditListModelFilterWrapper(ef);
+            }
+        }
+
+        /// <summary>
+        /// Returns null when the controller reports no selected chain. Otherwise the managed
+        /// FilterChain is built from the int stored 4 bytes into the native chain object.
+        /// </summary>
+        public unsafe pelvavio.Interface.FilterChain getSelectedFilterChain(pelvavio.Interface.Engine e)
+        {
+            PELVAVIO_CPP_IF.IfFilterChain* fc;
+            fc = Module1.ara(_controller, e.Handle());
+            if (fc == null)
+                return null;
+            return new pelvavio.Interface.FilterChain(*((int*)((byte*)fc + 4)));
+        }
+
+        public unsafe void imageWasLoaded()
+        {
+            Module1.aqr(_controller);
+        }
+
+        public unsafe bool canDeselectAllSelections()
+        {
+            return Module1.aqf(_controller);
+        }
+
+        public unsafe bool isInkingForActiveStepOn()
+        {
+            return Module1.apw(_controller);
+        }
+
+        public unsafe bool canAddBlackPointToCurrentStep()
+        {
+            return Module1.apu(_controller);
+        }
+
+        public unsafe bool canAddWhitePointToCurrentStep()
+        {
+            return Module1.apt(_controller);
+        }
+
+        public unsafe bool canResetUPoint()
+        {
+            return Module1.aps(_controller);
+        }
+
+        public unsafe bool canDelete()
+        {
+            return Module1.apr(_controller);
+        }
+
+        public unsafe bool canEdit(IEditListComponentWrapper comp)
+        {
+            return Module1.apq(_controller, comp.Component);
+        }
+
+        public unsafe bool isUPointActive()
+        {
+            return Module1.anw(_controller);
+        }
+
+        public unsafe bool canDuplicateUPoints()
+        {
+            return Module1.anv(_controller);
+        }
+
+        public unsafe bool canShowUPointInking()
+        {
+            return Module1.ant(_controller);
+        }
+
+        public unsafe bool canShowUPoints()
+        {
+            return Module1.anl(_controller);
+        }
+
+        public unsafe bool isSCPSelected()
+        {
+            return Module1.apl(_controller);
+        }
+
+        /// <summary>
+        /// Write-only and static: it sets a single process-wide flag in the native layer, not one
+        /// tied to this controller.
+        /// </summary>
+        public static bool KeepStepsActive
+        {
+            set
+            {
+                Module1.apk(value);
+            }
+        }
+
+        /// <summary>
+        /// These three queries pass the component first and the controller second, which is the
+        /// reverse of canEdit.
+        /// </summary>
+        public unsafe bool hasRevertButton(IEditListComponentWrapper component)
+        {
+            return Module1.ank(component.Component, _controller);
+        }
+
+        public unsafe bool isRevertEnabled(IEditListComponentWrapper component)
+        {
+            return Module1.anj(component.Component, _controller);
+        }
+
+        public unsafe bool hasDeleteButton(IEditListComponentWrapper component)
+        {
+            return Module1.ani(component.Component, _controller);
+        }
+
+        /// <summary>
+        /// Native cleanup runs only on an explicit Dispose. There is no finalizer path that
+        /// releases the controller.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                awl();
+            }
+        }
+
+        public void Dispose()
+        {
+            {
+                this.Dispose(true);
+                System.GC.SuppressFinalize(this);
+            }
+        }
+
+    }
+}

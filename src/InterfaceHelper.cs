@@ -1,0 +1,300 @@
+using pelvavio.Interface;
+
+namespace pelvavio
+{
+    // Class for different kind of helpers
+    public class InterfaceHelper
+    {
+        /// <summary>
+        /// Compiled in only when SHOWDEBUGMESSAGEBOX is defined; otherwise every call to it is
+        /// removed along with its argument evaluation.
+        /// </summary>
+        [System.Diagnostics.Conditional("SHOWDEBUGMESSAGEBOX")]
+        static void showMessageBox(string err, int code, string objectFunction)
+        {
+        }
+
+        // Analyses a given error code and throws the corresponding exception
+        public static void ErrorDecoder(int errorCode, string errorString, string objectFunction)
+        {
+            // Every call is logged to the console, including error codes that end up throwing
+            // nothing.
+            System.Console.WriteLine("ErrorDecoder : Found in function: " + objectFunction + "\nErrorString: " + errorString + "\nErrorCode: " + errorCode.ToString());
+
+            // Only the listed codes map to dedicated exception types; any other code throws only
+            // when an error string came with it.
+            switch (errorCode)
+            {
+                case 43:                                          throw new FileFormatUnrecognizedException(errorString);
+                case 32:                                          throw new FileIOException(errorString);
+                // The engine's error string is dropped here and a fixed message is used instead.
+                case 3:                                           throw new System.OutOfMemoryException("Engine is out of Memory");
+                case 1104:                                        throw new EngineException(errorCode, errorString);
+                case 5:                                           throw new EngineException(errorCode, errorString);
+                case 1110:                                        throw new WrongCoordinates();
+                case 1108:                                        throw new PixelNotCalculated("Color of Pixel not calculated");
+                default:
+                    // An unlisted code with an empty error string returns silently, so callers
+                    // passing "" (as setNumberOfOpenPictures does) never see a failure for such
+                    // codes.
+                    if (errorString != "")
+                    {
+                        // The cast to Error only names the code; a value outside the enum formats
+                        // as its plain number.
+                        string message = string.Format("Engine failure: {0} in {1}\nErrorCode: {2}\nErrorString: {3}",((pelvavio.Interface.Error)errorCode).ToString(), objectFunction, errorCode.ToString(), errorString);
+                        throw new EngineException(errorCode, message);
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Overload for callers holding the enum; it forwards the numeric value, so both overloads
+        /// behave the same.
+        /// </summary>
+        public static void ErrorDecoder(pelvavio.Interface.Error errorCode, string errorString, string objectFunction)
+        {
+            ErrorDecoder((int)errorCode, errorString, objectFunction);
+        }
+
+        #region MarshallingFunctions
+
+        public static unsafe void FreeMemory(sbyte** pointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool followPointers)
+        {
+        }
+
+        public static void FreeMemory(System.IntPtr pointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool followPointers)
+        {
+        }
+
+        /// <summary>
+        /// Returns the input unchanged; backslashes are not replaced.
+        /// </summary>
+        public static string ReplaceBackSlasheWithSlashes(string str)
+        {
+            return str;
+        }
+
+        /// <summary>
+        /// Copies each field out of the native struct into a new managed object; the native struct
+        /// is neither kept nor freed.
+        /// </summary>
+        public static unsafe pelvavio.Interface.XnikImageInfo convert2mcpp(global::XnikImageInfo* value)
+        {
+            pelvavio.Interface.XnikImageInfo temp = new pelvavio.Interface.XnikImageInfo();
+            // String fields are read as 32-bit pointers, so this layout only holds in a 32-bit
+            // process.
+            temp.CameraVendor = StringConverter.UnMarshalCharPointer(*(int*)(&(value->CameraVendor)));
+            temp.CameraModel = StringConverter.UnMarshalCharPointer(*(int*)(&(value->CameraModel)));
+            temp.DateTime = StringConverter.UnMarshalCharPointer(*(int*)(&(value->DateTime)));
+            temp.Height = *(int*)(&(value->Height));
+            temp.Width = *(int*)(&(value->Width));
+            temp.FlashUsed = *(int*)(&(value->FlashUsed));
+            temp.FocalLength = *(double*)(&(value->FocalLength));
+            temp.ExposureTime = *(double*)(&(value->ExposureTime));
+            temp.ApertureFNumber = *(double*)(&(value->ApertureFNumber));
+            temp.Distance = *(double*)(&(value->Distance));
+            temp.CCDWidth = *(double*)(&(value->CCDWidth));
+            temp.ExposureBias = *(double*)(&(value->ExposureBias));
+            temp.FocalLength35mmEquiv = *(int*)(&(value->FocalLength35mmEquiv));
+            temp.ISOequivalent = *(int*)(&(value->ISOequivalent));
+            temp.LightSource = *(int*)(&(value->LightSource));
+            temp.Whitebalance = StringConverter.UnMarshalCharPointer(*(int*)(&(value->Whitebalance)));
+            temp.MeteringMode = *(int*)(&(value->MeteringMode));
+            temp.ExposureProgram = StringConverter.UnMarshalCharPointer(*(int*)(&(value->ExposureProgram)));
+            temp.AFMode = StringConverter.UnMarshalCharPointer(*(int*)(&(value->AFMode)));
+            temp.ResolutionUnit = *(int*)(&(value->ResolutionUnit));
+            temp.XResolution = *(int*)(&(value->XResolution));
+            temp.YResolution = *(int*)(&(value->YResolution));
+            temp.OriginalBitsPerPixel = *(int*)(&(value->OriginalBitsPerPixel));
+			temp.OriginalColorMode = (pelvavio.Interface.ColorMode)(*(int*)(&(value->OriginalColorMode)));
+            temp.Sensitivity = StringConverter.UnMarshalCharPointer(*(int*)(&(value->Sensitivity)));
+            temp.WorkingProfileId = *(int*)(&(value->WorkingProfileId));
+			temp.WorkingBitsPerChannel = *(int*)(&(value->WorkingBitsPerChannel));
+			// Any nonzero native value counts as true.
+			temp.Float = *(int*)(&(value->Float))==0?false:true;
+            return temp;
+        }
+
+        public static unsafe pelvavio.Interface.XnikPoint convert2mcpp(global::XnikPoint* value)
+        {
+            pelvavio.Interface.XnikPoint temp = new pelvavio.Interface.XnikPoint();
+            temp.x = *(int*)(&(value->x));
+            temp.y = *(int*)(&(value->y));
+            return temp;
+        }
+
+        public static unsafe pelvavio.Interface.XnikNewtonHandle convert2mcpp(global::XnikNewtonHandle* value)
+        {
+            pelvavio.Interface.XnikNewtonHandle temp = new pelvavio.Interface.XnikNewtonHandle();
+            // The native int is cast straight to the enum, so unknown values pass through
+            // unchecked.
+            temp.type = (pelvavio.Interface.UPointHandleType)(*(int*)(&(value->type)));
+
+            temp.active = *(int*)(&(value->active)) == 0 ? false : true;
+
+            // A fresh point is assigned before its fields are set, so the handle's point never
+            // refers to shared state.
+            pelvavio.Interface.XnikPoint tempPoint = new pelvavio.Interface.XnikPoint();
+            temp.point = tempPoint;
+            temp.point.x = *(int*)(&(value->point.x));
+
+            temp.point.y = *(int*)(&(value->point.y));
+
+            temp.size = *(float*)(&(value->size));
+
+            temp.hue = *(float*)(&(value->hue));
+
+            temp.saturation = *(float*)(&(value->saturation));
+
+            temp.brightness = *(float*)(&(value->brightness));
+
+            temp.warmth = *(float*)(&(value->warmth));
+            temp.contrast = *(float*)(&(value->contrast));
+
+            temp.red = *(float*)(&(value->red));
+
+            temp.green = *(float*)(&(value->green));
+
+            temp.blue = *(float*)(&(value->blue));
+
+            temp.constrain = *(int*)(&(value->constrain)) == 0 ? false : true;
+
+            temp.inking = *(int*)(&(value->inking)) == 0 ? false : true;
+
+            return temp;
+        }
+
+        /// <summary>
+        /// Reads a native vector of 28-byte string objects through its first and last pointers; the
+        /// element count is the byte span divided by 28, e.g. a span of 84 gives 3 strings.
+        /// </summary>
+        public static unsafe string[] convert2mcpp(std.al* value)
+        {
+            int first = *(int*)value;
+            // The end pointer sits 4 bytes after the begin pointer, which again assumes 32-bit
+            // pointers.
+            int last = *(int*)((sbyte*)value + 4);
+
+            string[] returnString = new string[(last - first) / 28];
+            for (int i = 0; i < returnString.Length; ++i)
+            {
+                // The element address is built from a 32-bit int, so this only works when
+                // addresses fit in 32 bits.
+                sbyte* temp = (sbyte*)(first + i * 28);
+                // strings with a capacity of 16 or more are stored outside the object
+                sbyte* text = *(uint*)(temp + 20) >= 16u ? (sbyte*)(*(int*)temp) : temp;
+                returnString[i] = StringConverter.UnMarshalCharPointer(text);
+            }
+            return returnString;
+        }
+
+        /// <summary>
+        /// Reads a null-terminated array of C strings; a null array gives null, and an array whose
+        /// first entry is null gives an empty array.
+        /// </summary>
+        public static unsafe string[] convert2mcpp(sbyte** value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+
+            int i = 0;
+            // The first pass only counts entries so the result array can be sized before
+            // converting.
+            while (value[i] != null)
+            {
+                ++i;
+            }
+
+            string[] returnString = new string[i];
+
+            for (i = 0; i < returnString.Length; ++i)
+            {
+                returnString[i] = StringConverter.UnMarshalCharPointer(value[i]);
+            }
+            return returnString;
+        }
+
+        /// <summary>
+        /// Allocates a native struct of three ints with the native allocator; the caller owns it
+        /// and must release it on the native side.
+        /// </summary>
+        public static unsafe global::XnikLUT* convert2c(pelvavio.Interface.XnikLUT value)
+        {
+            global::XnikLUT* temp = (global::XnikLUT*)Module1.@new((uint)(sizeof(int) * 3));
+            *(int*)(&(temp->elementNumber)) = value.elementNumber;
+            *(int*)(&(temp->elementSize)) = value.elementSize;
+            *(int*)(&(temp->elements)) = value.elements;
+            return temp;
+        }
+
+        /// <summary>
+        /// Allocates room for 15 ints, matching the 15 four-byte fields written below; the caller
+        /// owns the returned memory.
+        /// </summary>
+        public static unsafe global::XnikNewtonHandle* convert2c(pelvavio.Interface.XnikNewtonHandle value)
+        {
+            global::XnikNewtonHandle* temp = (global::XnikNewtonHandle*)Module1.@new((uint)(sizeof(int) * 15));
+            *(int*)(&(temp->type)) = (int)value.type;
+
+            // Booleans are written as 0 or 1 ints to match the native layout.
+            int tempActive;
+            if (value.active != false)
+            {
+                tempActive = 1;
+            }
+
+            else
+            {
+                tempActive = 0;
+            }
+
+            *(int*)(&(temp->active)) = tempActive;
+            *(int*)(&(temp->point.x)) = value.point.x;
+
+            *(int*)(&(temp->point.y)) = value.point.y;
+            *(float*)(&(temp->size)) = value.size;
+
+            *(float*)(&(temp->hue)) = value.hue;
+            *(float*)(&(temp->saturation)) = value.saturation;
+
+            *(float*)(&(temp->brightness)) = value.brightness;
+            *(float*)(&(temp->warmth)) = value.warmth;
+            *(float*)(&(temp->contrast)) = value.contrast;
+
+            *(float*)(&(temp->red)) = value.red;
+            *(float*)(&(temp->green)) = value.green;
+
+            *(float*)(&(temp->blue)) = value.blue;
+
+            int tempConstrain;
+            if (value.constrain != false)
+            {
+                tempConstrain = 1;
+            }
+
+            else
+            {
+                tempConstrain = 0;
+            }
+
+            *(int*)(&(temp->constrain)) = tempConstrain;
+            int tempInking;
+            if (value.inking != false)
+            {
+                tempInking = 1;
+            }
+
+            else
+            {
+                tempInking = 0;
+            }
+
+            *(int*)(&(temp->inking)) = tempInking;
+            return temp;
+        }
+    }
+    #endregion
+}

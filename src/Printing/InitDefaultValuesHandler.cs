@@ -1,0 +1,9 @@
+namespace pelvavio.Printing
+{
+    using pelvavio.Printing.MSPrint;
+
+    /// <summary>
+    /// Takes no arguments, so defaults must come from state the handler can reach.
+    /// </summary>
+    public delegate void InitDefaultValuesHandler();
+}
