@@ -59,8 +59,21 @@ namespace pelvavio
 
         #region MarshallingFunctions
 
+        /// <summary>
+        /// Releases a null-terminated array made by convert2c; followPointers releases its strings
+        /// too.
+        /// </summary>
         public static unsafe void FreeMemory(sbyte** pointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool followPointers)
         {
+            if (pointer == null)
+            {
+                return;
+            }
+            for (int i = 0; followPointers && pointer[i] != null; ++i)
+            {
+                Module1.aes(pointer[i]);
+            }
+            Module1.delete(pointer);
         }
 
         public static void FreeMemory(System.IntPtr pointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool followPointers)
@@ -215,6 +228,29 @@ namespace pelvavio
                 returnString[i] = StringConverter.UnMarshalCharPointer(value[i]);
             }
             return returnString;
+        }
+
+        /// <summary>
+        /// Counterpart of convert2mcpp(sbyte**): a null-terminated array of native strings on the
+        /// native heap, released with FreeMemory(pointer, true). A null array gives null.
+        /// </summary>
+        public static unsafe sbyte** convert2c(string[] value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+            sbyte** temp = (sbyte**)Module1.@new((uint)(sizeof(sbyte*) * (value.Length + 1)));
+            for (int i = 0; i < value.Length; ++i)
+            {
+                byte[] bytes = System.Text.Encoding.Default.GetBytes(value[i]);
+                sbyte* text = (sbyte*)Module1.@new((uint)(bytes.Length + 1));
+                System.Runtime.InteropServices.Marshal.Copy(bytes, 0, (System.IntPtr)text, bytes.Length);
+                text[bytes.Length] = 0;
+                temp[i] = text;
+            }
+            temp[value.Length] = null;
+            return temp;
         }
 
         /// <summary>

@@ -121,5 +121,30 @@ namespace pelvavio.Base
             [return: MarshalAs(UnmanagedType.U1)]
             get { return _proximity; }
         }
+
+        [DllImport("Wintab32.dll")]
+        static extern uint WTInfoA(uint wCategory, uint nIndex, IntPtr lpOutput);
+
+        /// <summary>
+        /// Probes Wintab once: true when Wintab32 loads and answers WTInfo(0, 0).
+        /// </summary>
+        public bool IsTabletSupported
+        {
+            get
+            {
+                if (s_tabletSupported == -1)
+                {
+                    try
+                    {
+                        s_tabletSupported = WTInfoA(0, 0, IntPtr.Zero) != 0 ? 1 : 0;
+                    }
+                    catch (Exception)
+                    {
+                        s_tabletSupported = 0;
+                    }
+                }
+                return s_tabletSupported == 1;
+            }
+        }
     }
 }

@@ -1,6 +1,5 @@
 namespace pelvavio.Printing
 {
-    using pelvavio.Printing.MSPrint;
     using System.Runtime.InteropServices;
 
     /// <summary>

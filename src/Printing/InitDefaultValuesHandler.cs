@@ -1,6 +1,5 @@
 namespace pelvavio.Printing
 {
-    using pelvavio.Printing.MSPrint;
 
     /// <summary>
     /// Takes no arguments, so defaults must come from state the handler can reach.

@@ -1,0 +1,9 @@
+namespace pelvavio.Interface
+{
+    public class PixelNotCalculated : System.Exception
+    {
+        public PixelNotCalculated(string message) : base(message)
+        {
+        }
+    }
+}

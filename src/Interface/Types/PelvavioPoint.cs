@@ -1,0 +1,6 @@
+namespace pelvavio.Interface.Types
+{
+    public struct PelvavioPoint
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace pelvavio.Interface
+{
+    public class WrongCoordinates : System.Exception
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace pelvavio.Interface
+{
+    public class XnikPoint
+    {
+        public int x;
+        public int y;
+    }
+}
