@@ -77,3 +77,32 @@ public struct XnikLUT
     public int elementSize;
     public int elements;
 }
+
+// Opaque handles of the engine's native objects.
+public struct __EngineHandle__ { }
+public struct __PictureHandle__ { }
+public struct __IPTCHandle__ { }
+public struct __FilterHandle__ { }
+public struct __FilterChainHandle__ { }
+public struct __FilterStepHandle__ { }
+public struct __FilterChainViewHandle__ { }
+public struct __SavePictureHandle__ { }
+public struct __ColorManagerHandle__ { }
+public struct __ColorProfileListHandle__ { }
+public struct __ColorProfileHandle__ { }
+public struct __CacheDbManagerHandle__ { }
+public struct __CommunicationChannelHandle__ { }
+
+namespace dll
+{
+    public struct __SelectionHandle__ { }
+    public struct __SelectionToolHandle__ { }
+}
+
+// Native enums; their values are those of the managed enums of the same names in pelvavio.Interface.
+public enum CM_RenderingIntent { }
+public enum LayerPosition { }
+public enum InkingMode { }
+public enum colorChannels { }
+public enum recalcChain { }
+public enum SelectionCopyType { }

@@ -55,6 +55,14 @@ namespace pelvavio
                     InterfaceHelper.ErrorDecoder(ret, internalError,"clear");
                 }
             }
+
+            /// <summary>
+            /// The engine's text for its last failure.
+            /// </summary>
+            public unsafe string getLastErrorString()
+            {
+                return StringConverter.UnMarshalCharPointer(Module1.Selection_getLastErrorString(handle));
+            }
         }
     }
 }
@@ -99,6 +107,14 @@ namespace pelvavio
                     internalError = getLastErrorString();
                     InterfaceHelper.ErrorDecoder(ret, internalError,"clear");
                 }
+            }
+
+            /// <summary>
+            /// The engine's text for its last failure.
+            /// </summary>
+            public unsafe string getLastErrorString()
+            {
+                return StringConverter.UnMarshalCharPointer(Module1.SelectionTool_getLastErrorString(handle));
             }
         }
     }

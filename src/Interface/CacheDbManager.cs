@@ -96,5 +96,13 @@ namespace pelvavio.Interface
                 pelvavio.InterfaceHelper.ErrorDecoder(code, errorString, "eraseCacheDbManager");
             }
         }
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        unsafe public string getLastErrorString()
+        {
+            return pelvavio.StringConverter.UnMarshalCharPointer(Module1.CacheDbManager_getLastErrorString(handle));
+        }
     }
 }

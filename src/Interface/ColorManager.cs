@@ -109,5 +109,13 @@ namespace pelvavio.Interface
                 pelvavio.InterfaceHelper.ErrorDecoder(code, errorString, "setBlackPointCorrectionOn");
             }
         }
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        unsafe public string getLastErrorString()
+        {
+            return pelvavio.StringConverter.UnMarshalCharPointer(Module1.ColorManager_getLastErrorString(handle));
+        }
     }
 }

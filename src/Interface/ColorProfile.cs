@@ -52,6 +52,14 @@ namespace pelvavio.Interface
                 pelvavio.InterfaceHelper.ErrorDecoder(code, errorString, "erase");
             }
         }
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        unsafe public string getLastErrorString()
+        {
+            return pelvavio.StringConverter.UnMarshalCharPointer(Module1.ColorProfileList_getLastErrorString(handle));
+        }
     }
 
     /// <summary>

@@ -62,5 +62,13 @@ namespace pelvavio.Interface
                 pelvavio.InterfaceHelper.ErrorDecoder(code, errorString, "shutdown");
             }
         }
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        unsafe public string getLastErrorString()
+        {
+            return pelvavio.StringConverter.UnMarshalCharPointer(Module1.CommunicationChannel_getLastErrorString(handle));
+        }
     }
 }

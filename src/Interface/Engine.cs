@@ -210,5 +210,13 @@ namespace pelvavio.Interface
                 pelvavio.InterfaceHelper.ErrorDecoder(code, errorString, "setOverlayOpacity");
             }
         }
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        unsafe public string getLastErrorString()
+        {
+            return pelvavio.StringConverter.UnMarshalCharPointer(Module1.Engine_getLastErrorString(handle));
+        }
     }
 }

@@ -158,7 +158,7 @@ namespace pelvavio.Interface
                                 {
                                     if ((pf != pelvavio.Interface.Types.IPMParameterType.STRING))
                                     {
-                                        if ((pf != pelvavio.Interface.Types.IPMParameterType.ARRAY))
+                                        if ((pf != pelvavio.Interface.Types.IPMParameterType.STRINGARRAY))
                                         {
                                             if ((pf != pelvavio.Interface.Types.IPMParameterType.EVENT))
                                             {
@@ -168,7 +168,7 @@ namespace pelvavio.Interface
                                                     {
                                                         if ((pf != pelvavio.Interface.Types.IPMParameterType.CURVE))
                                                         {
-                                                            if ((pf != pelvavio.Interface.Types.IPMParameterType.POINT_LIST))
+                                                            if ((pf != pelvavio.Interface.Types.IPMParameterType.DBLPOINTLIST))
                                                             {
                                                                 if ((pf != pelvavio.Interface.Types.IPMParameterType.POINT_3D))
                                                                 {
@@ -302,7 +302,7 @@ namespace pelvavio.Interface
                             {
                                 if ((pf != pelvavio.Interface.Types.IPMParameterType.STRING))
                                 {
-                                    if ((pf != pelvavio.Interface.Types.IPMParameterType.ARRAY))
+                                    if ((pf != pelvavio.Interface.Types.IPMParameterType.STRINGARRAY))
                                     {
                                         if ((pf != pelvavio.Interface.Types.IPMParameterType.EVENT))
                                         {
@@ -314,7 +314,7 @@ namespace pelvavio.Interface
                                                     {
                                                         // An empty point list is skipped, so earlier points
                                                         // are not cleared.
-                                                        if ((pf == pelvavio.Interface.Types.IPMParameterType.POINT_LIST))
+                                                        if ((pf == pelvavio.Interface.Types.IPMParameterType.DBLPOINTLIST))
                                                         {
                                                             if ((parameter.Value.aPointList.Length > 0))
                                                             {
@@ -386,7 +386,7 @@ namespace pelvavio.Interface
                             {
                                 if ((pf != pelvavio.Interface.Types.IPMParameterType.STRING))
                                 {
-                                    if ((pf != pelvavio.Interface.Types.IPMParameterType.ARRAY))
+                                    if ((pf != pelvavio.Interface.Types.IPMParameterType.STRINGARRAY))
                                     {
                                         if ((pf != pelvavio.Interface.Types.IPMParameterType.EVENT))
                                         {
@@ -396,7 +396,7 @@ namespace pelvavio.Interface
                                                 {
                                                     if ((pf != pelvavio.Interface.Types.IPMParameterType.CURVE))
                                                     {
-                                                        if ((pf != pelvavio.Interface.Types.IPMParameterType.POINT_LIST))
+                                                        if ((pf != pelvavio.Interface.Types.IPMParameterType.DBLPOINTLIST))
                                                         {
                                                             if ((pf != pelvavio.Interface.Types.IPMParameterType.POINT_3D))
                                                             {
@@ -577,6 +577,275 @@ namespace pelvavio.Interface
                 string msg = this.getLastErrorString();
                 pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "copyOpacityTo");
             }
+        }
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        public unsafe string getLastErrorString()
+        {
+            return StringConverter.UnMarshalCharPointer(global::Module1.Filter_getLastErrorString(handle));
+        }
+
+        public unsafe string getName()
+        {
+            sbyte* name = null;
+            int e = ((int)(global::Module1.Filter_getName(handle, &name)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "getName");
+            }
+            return StringConverter.UnMarshalCharPointer(name);
+        }
+
+        public unsafe string getSymbolicName()
+        {
+            sbyte* name = null;
+            int e = ((int)(global::Module1.Filter_getSymbolicName(handle, &name)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "getSymbolicName");
+            }
+            return StringConverter.UnMarshalCharPointer(name);
+        }
+
+        /// <summary>
+        /// Handles of the filter's dialog parameters that start with prefix.
+        /// </summary>
+        public unsafe string[] GetAllDialogParameter(string prefix)
+        {
+            sbyte** names = null;
+            int e = ((int)(global::Module1.Filter_getAllDialogParameter(handle, prefix, &names)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "GetAllDialogParameter");
+            }
+            return pelvavio.InterfaceHelper.convert2mcpp(names);
+        }
+
+        /// <summary>
+        /// The getters report the engine's error code in size; it is 0 when the value was read.
+        /// </summary>
+        public unsafe int getInteger(string parameterHandle, out int size)
+        {
+            int value = 0;
+            size = ((int)(global::Module1.Filter_getInteger(handle, parameterHandle, &value)));
+            return value;
+        }
+
+        public unsafe double getDouble(string parameterHandle, out int size)
+        {
+            double value = 0;
+            size = ((int)(global::Module1.Filter_getDouble(handle, parameterHandle, &value)));
+            return value;
+        }
+
+        public unsafe void getPoint(string parameterHandle, out int x, out int y, out int size)
+        {
+            int px = 0;
+            int py = 0;
+            size = ((int)(global::Module1.Filter_getPoint(handle, parameterHandle, &px, &py)));
+            x = px;
+            y = py;
+        }
+
+        public unsafe void getRGB(string parameterHandle, out double r, out double g, out double b, out int size)
+        {
+            double red = 0;
+            double green = 0;
+            double blue = 0;
+            size = ((int)(global::Module1.Filter_getRGB(handle, parameterHandle, &red, &green, &blue)));
+            r = red;
+            g = green;
+            b = blue;
+        }
+
+        public unsafe string getString(string parameterHandle, out int size)
+        {
+            sbyte* text = null;
+            size = ((int)(global::Module1.Filter_getString(handle, parameterHandle, &text)));
+            return StringConverter.UnMarshalCharPointer(text);
+        }
+
+        public unsafe void getStringArray(string parameterHandle, out string[] list, out int size)
+        {
+            sbyte** texts = null;
+            size = ((int)(global::Module1.Filter_getStringArray(handle, parameterHandle, &texts)));
+            list = pelvavio.InterfaceHelper.convert2mcpp(texts);
+        }
+
+        /// <summary>
+        /// histogram stays null when the engine reports an error.
+        /// </summary>
+        public unsafe void getHistogram(string parameterHandle, out int[] histogram, out int size)
+        {
+            int* values = null;
+            int count = 0;
+            size = ((int)(global::Module1.Filter_getHistogram(handle, parameterHandle, &values, &count)));
+            histogram = null;
+            if ((size == 0))
+            {
+                histogram = new int[count];
+                Marshal.Copy(((System.IntPtr)(values)), histogram, 0, count);
+            }
+        }
+
+        /// <summary>
+        /// curveSize is the number of points.
+        /// </summary>
+        public unsafe XnikDblPointList getPoints(string parameterHandle, out int curveSize, out int size)
+        {
+            double* xy = null;
+            int count = 0;
+            size = ((int)(global::Module1.Filter_getPoints(handle, parameterHandle, &xy, &count)));
+            curveSize = count;
+            XnikDblPointList list = new XnikDblPointList();
+            list.points = new XnikDblPoint[count];
+            for (int i = 0; (i < count); i++)
+            {
+                list.points[i] = new XnikDblPoint();
+                list.points[i].x = xy[(2 * i)];
+                list.points[i].y = xy[((2 * i) + 1)];
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// lut stays null when the engine reports an error; its entries stay with the engine.
+        /// </summary>
+        public unsafe void getLUT(string parameterHandle, out XnikLUT lut, out int size)
+        {
+            global::XnikLUT* native = null;
+            size = ((int)(global::Module1.Filter_getLUT(handle, parameterHandle, &native)));
+            lut = null;
+            if ((size == 0))
+            {
+                lut = new XnikLUT();
+                lut.elementNumber = native->elementNumber;
+                lut.elementSize = native->elementSize;
+                lut.elements = native->elements;
+            }
+        }
+
+        /// <summary>
+        /// Returns false when the engine refuses the value.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool setInteger(string parameterHandle, int value)
+        {
+            return (((int)(global::Module1.Filter_setInteger(handle, parameterHandle, value))) == 0);
+        }
+
+        public unsafe void setDouble(string parameterHandle, double value)
+        {
+            int e = ((int)(global::Module1.Filter_setDouble(handle, parameterHandle, value)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "setDouble");
+            }
+        }
+
+        public unsafe void setPoint(string parameterHandle, int x, int y)
+        {
+            int e = ((int)(global::Module1.Filter_setPoint(handle, parameterHandle, x, y)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "setPoint");
+            }
+        }
+
+        public unsafe void setRGB(string parameterHandle, double r, double g, double b)
+        {
+            int e = ((int)(global::Module1.Filter_setRGB(handle, parameterHandle, r, g, b)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "setRGB");
+            }
+        }
+
+        public unsafe void setString(string parameterHandle, string value)
+        {
+            int e = ((int)(global::Module1.Filter_setString(handle, parameterHandle, value)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "setString");
+            }
+        }
+
+        public unsafe void setStringArray(string parameterHandle, string[] values)
+        {
+            sbyte** valuesC = pelvavio.InterfaceHelper.convert2c(values);
+            int e = ((int)(global::Module1.Filter_setStringArray(handle, parameterHandle, valuesC)));
+            pelvavio.InterfaceHelper.FreeMemory(valuesC, true);
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "setStringArray");
+            }
+        }
+
+        /// <summary>
+        /// Passes the first count points as pairs of doubles.
+        /// </summary>
+        public unsafe void setPoints(string parameterHandle, XnikDblPointList points, int count)
+        {
+            double* xy = ((double*)(global::Module1.@new(((uint)((sizeof(double) * 2) * count)))));
+            for (int i = 0; (i < count); i++)
+            {
+                xy[(2 * i)] = points.points[i].x;
+                xy[((2 * i) + 1)] = points.points[i].y;
+            }
+            int e = ((int)(global::Module1.Filter_setPoints(handle, parameterHandle, xy, count)));
+            global::Module1.delete(xy);
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "setPoints");
+            }
+        }
+
+        /// <summary>
+        /// Releases the native entries of lut after the call.
+        /// </summary>
+        public unsafe void setLUT(string parameterHandle, XnikLUT lut)
+        {
+            global::XnikLUT* native = pelvavio.InterfaceHelper.convert2c(lut);
+            int e = ((int)(global::Module1.Filter_setLUT(handle, parameterHandle, native)));
+            global::Module1.delete(((void*)(lut.elements)));
+            global::Module1.delete(native);
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "setLUT");
+            }
+        }
+
+        public unsafe void fireEvent(string parameterHandle)
+        {
+            int e = ((int)(global::Module1.Filter_fireEvent(handle, parameterHandle)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "fireEvent");
+            }
+        }
+
+        /// <summary>
+        /// error is the engine's error code; a parameter that could not be asked counts as disabled.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool isParameterEnabled(string ctrlId, out int error)
+        {
+            bool enabled = false;
+            error = ((int)(global::Module1.Filter_isParameterEnabled(handle, ctrlId, &enabled)));
+            return enabled;
         }
     }
 }

@@ -750,5 +750,31 @@ namespace pelvavio.Interface
             }
         }
 
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        public unsafe string getLastErrorString()
+        {
+            return StringConverter.UnMarshalCharPointer(Module1.FilterChain_getLastErrorString(handle));
+        }
+
+
+        //! returns a view of the filter chain
+        /*!
+            \param[in]  viewType the representation that the view shows
+            \param[out] view     the view
+        */
+        public unsafe void getView(recalcChain viewType, out FilterChainView view)
+        {
+            __FilterChainViewHandle__* viewHandle = null;
+            int returnValue = Module1.FilterChain_getView(handle, (global::recalcChain)viewType, &viewHandle);
+            if (0 != returnValue)
+            {
+                string message = getLastErrorString();
+                InterfaceHelper.ErrorDecoder(returnValue, message, "getView");
+            }
+            view = new FilterChainView(viewHandle);
+        }
     }
 }

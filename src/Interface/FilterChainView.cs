@@ -516,5 +516,28 @@ namespace pelvavio.Interface
         }
 
 
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        public unsafe string getLastErrorString()
+        {
+            return StringConverter.UnMarshalCharPointer(Module1.FilterChainView_getLastErrorString(handle));
+        }
+
+
+        //! Overall width and height of the picture that the view shows
+        public unsafe void getImageSize(out int width, out int height)
+        {
+            int w = 0;
+            int h = 0;
+            int returnValue = Module1.FilterChainView_getImageSize(handle, &w, &h);
+            if (0 != returnValue)
+            {
+                string message = getLastErrorString();
+                InterfaceHelper.ErrorDecoder(returnValue, message, "getImageSize");
+            }
+            width = w;
+            height = h;
+        }
     }
 }

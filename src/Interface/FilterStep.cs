@@ -484,5 +484,13 @@ namespace pelvavio.Interface
                 pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "copyFeather");
             }
         }
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        public unsafe string getLastErrorString()
+        {
+            return pelvavio.StringConverter.UnMarshalCharPointer(global::Module1.FilterStep_getLastErrorString(handle));
+        }
     }
 }

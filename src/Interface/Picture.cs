@@ -207,5 +207,30 @@ namespace pelvavio.Interface
                 pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "getFileThumbnailData");
             }
         }
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        public unsafe string getLastErrorString()
+        {
+            return pelvavio.StringConverter.UnMarshalCharPointer(global::Module1.Picture_getLastErrorString(handle));
+        }
+
+        /// <summary>
+        /// The resolution of the picture; a width of -1 means that the engine has none.
+        /// </summary>
+        public unsafe void getResolution(out int width, out int height)
+        {
+            int w = 0;
+            int h = 0;
+            int e = ((int)(global::Module1.Picture_getResolution(handle, &w, &h)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "getResolution");
+            }
+            width = w;
+            height = h;
+        }
     }
 }

@@ -213,5 +213,70 @@ namespace pelvavio.Interface
                 pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "copyUsedParametersTo");
             }
         }
+
+        /// <summary>
+        /// The engine's text for its last failure.
+        /// </summary>
+        public unsafe string getLastErrorString()
+        {
+            return pelvavio.StringConverter.UnMarshalCharPointer(global::Module1.SavePicture_getLastErrorString(handle));
+        }
+
+        public unsafe double getDoubleSave(string parameterHandle)
+        {
+            double value = 0;
+            int e = ((int)(global::Module1.SavePicture_getDoubleSave(handle, parameterHandle, &value)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "getDoubleSave");
+            }
+            return value;
+        }
+
+        public unsafe int getIntegerSave(string parameterHandle)
+        {
+            int value = 0;
+            int e = ((int)(global::Module1.SavePicture_getIntegerSave(handle, parameterHandle, &value)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "getIntegerSave");
+            }
+            return value;
+        }
+
+        public unsafe void setDoubleSave(string parameterHandle, double value)
+        {
+            int e = ((int)(global::Module1.SavePicture_setDoubleSave(handle, parameterHandle, value)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "setDoubleSave");
+            }
+        }
+
+        public unsafe void setIntegerSave(string parameterHandle, int value)
+        {
+            int e = ((int)(global::Module1.SavePicture_setIntegerSave(handle, parameterHandle, value)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "setIntegerSave");
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool isParameterEnabled(string ctrlId)
+        {
+            bool enabled = false;
+            int e = ((int)(global::Module1.SavePicture_isParameterEnabled(handle, ctrlId, &enabled)));
+            if ((e != 0))
+            {
+                string msg = this.getLastErrorString();
+                pelvavio.InterfaceHelper.ErrorDecoder(e, msg, "isParameterEnabled");
+            }
+            return enabled;
+        }
     }
 }

@@ -23,6 +23,9 @@ namespace pelvavio.Interface.Types
         /// </summary>
         NIKNEWTONWHANDLE = 13,
         LUT = 14,
-        CURVE = 15
+        CURVE = 15,
+        GROUP = 16,
+        POINT_3D = 17,
+        PICTURE = 18
     }
 }
