@@ -106,3 +106,11 @@ public enum InkingMode { }
 public enum colorChannels { }
 public enum recalcChain { }
 public enum SelectionCopyType { }
+
+namespace Pelvavio.XMLUtil
+{
+    /// <summary>
+    /// Native string table of one language.
+    /// </summary>
+    public struct LanguageParser { }
+}

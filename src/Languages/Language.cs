@@ -393,6 +393,37 @@ namespace Languages
 
       #endregion //Metric
 
+      /*!
+        Constructor. Takes language and region from the registry value (for example "de-de" or
+        "ja"; English in the United States when it is absent) and loads the language file of the
+        language from the Languages folder beside this assembly.
+       */
+      private unsafe Language()
+      {
+         string setting = null;
+         using (RegistryKey key = Registry.CurrentUser.OpenSubKey(NXRegistryKey))
+         {
+            if (key != null)
+               setting = key.GetValue(_registryValue) as string;
+         }
+         string[] parts = (setting ?? "en-us").ToLower().Split('-', '_');
+         _language = parts[0];
+         _region = parts.Length > 1 ? parts[1] : parts[0];
+         // CodeBase is where the assembly was loaded from, also when it runs from a shadow copy.
+         string assembly = new Uri(typeof(Language).Assembly.CodeBase).LocalPath;
+         string folder = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assembly), "Languages");
+         _languageParser = Module1.LanguageParser_load(System.IO.Path.Combine(folder, _language + ".xml"));
+      }
+
+      /*!
+        \brief String of the current language for an id.
+         \return The string, or an empty string when the language file has none.
+       */
+      public unsafe string getStringForId(string key)
+      {
+         return pelvavio.StringConverter.UnMarshalCharPointer(Module1.LanguageParser_getString(_languageParser, key)) ?? "";
+      }
+
       #region IDisposable Members
 
       protected virtual void Dispose(bool disposing)
