@@ -12,6 +12,7 @@ public class EngineWrapperTests
 {
     static object Read(IntPtr handle, string key) => StandInEngine.Read(handle, key);
 
+    // Any wrapper's erase frees the native object behind the handle.
     static IntPtr Erased()
     {
         IntPtr handle = StandInEngine.CreateObject();
@@ -89,6 +90,9 @@ public class EngineWrapperTests
         var engine = new Engine(StandInEngine.CreateObject());
         engine.eraseEngine();
         Assert.True(engine.Handle() == null);
+        var failingEngine = new Engine(Erased());
+        Assert.Throws<EngineException>(() => failingEngine.eraseEngine());
+        Assert.True(failingEngine.Handle() == null);
         var failing = new ColorManager(Erased());
         Assert.Throws<EngineException>(() => failing.eraseColorManager());
         Assert.True(failing.Handle() == null);

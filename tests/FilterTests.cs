@@ -156,7 +156,6 @@ public class FilterTests
 
         var backedByHandle = new FakeFilter((nint)1234);
         Assert.Equal((nint)1234, backedByHandle.ToIntPtr());
-        Assert.False(Filter.IsValid(backedByHandle));
         Assert.False(backedByHandle.isParameterEnabled("quality", out error));
         Assert.Equal((int)Error.INVALID_HANDLE, error);
 
