@@ -119,6 +119,15 @@ internal unsafe partial class Module1
         return 0;
     }
 
+    static int Holds(void* h, string name, bool* enabled)
+    {
+        StandInObject o = Find(h);
+        if (o == null)
+            return InvalidHandle;
+        *enabled = name != null && o.Parameters.ContainsKey(name);
+        return 0;
+    }
+
     static int CopyParams(void* src, void* dst, string[] names)
     {
         StandInObject from = Find(src);
@@ -350,7 +359,7 @@ internal unsafe partial class Module1
         return SetParam(h, name, l);
     }
     internal static int Filter_fireEvent(__FilterHandle__* h, string name) { int count; int e = Param(h, name, out count); return e != 0 ? e : SetParam(h, name, count + 1); }
-    internal static int Filter_isParameterEnabled(__FilterHandle__* h, string name, bool* enabled) { StandInObject o = Find(h); if (o == null) return InvalidHandle; *enabled = name != null && o.Parameters.ContainsKey(name); return 0; }
+    internal static int Filter_isParameterEnabled(__FilterHandle__* h, string name, bool* enabled) { return Holds(h, name, enabled); }
     internal static int Filter_setOn(__FilterHandle__* h, bool value) { return Set(h, "setOn", value); }
     internal static int Filter_setUserOn(__FilterHandle__* h, bool value) { return Set(h, "setUserOn", value); }
     internal static int Filter_setControlPointOn(__FilterHandle__* h, int nr, bool value) { return Set(h, "setControlPointOn:" + nr, value); }
@@ -484,7 +493,7 @@ internal unsafe partial class Module1
     internal static int SavePicture_getIntegerSave(__SavePictureHandle__* h, string name, int* value) { return Param(h, name, out *value); }
     internal static int SavePicture_setDoubleSave(__SavePictureHandle__* h, string name, double value) { return SetParam(h, name, value); }
     internal static int SavePicture_setIntegerSave(__SavePictureHandle__* h, string name, int value) { return SetParam(h, name, value); }
-    internal static int SavePicture_isParameterEnabled(__SavePictureHandle__* h, string name, bool* enabled) { StandInObject o = Find(h); if (o == null) return InvalidHandle; *enabled = name != null && o.Parameters.ContainsKey(name); return 0; }
+    internal static int SavePicture_isParameterEnabled(__SavePictureHandle__* h, string name, bool* enabled) { return Holds(h, name, enabled); }
 
     // ColorManager, ColorProfileList, CacheDbManager, CommunicationChannel, selections
     internal static sbyte* ColorManager_getLastErrorString(__ColorManagerHandle__* h) { return LastError(); }
