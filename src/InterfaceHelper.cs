@@ -76,16 +76,14 @@ namespace pelvavio
             Module1.delete(pointer);
         }
 
-        public static void FreeMemory(System.IntPtr pointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool followPointers)
+        public static unsafe void FreeMemory(System.IntPtr pointer, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool followPointers)
         {
+            FreeMemory((sbyte**)pointer, followPointers);
         }
 
-        /// <summary>
-        /// Returns the input unchanged; backslashes are not replaced.
-        /// </summary>
         public static string ReplaceBackSlasheWithSlashes(string str)
         {
-            return str;
+            return str.Replace('\\', '/');
         }
 
         /// <summary>

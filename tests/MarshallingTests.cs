@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using pelvavio;
 using pelvavio.Interface;
@@ -143,7 +145,16 @@ public unsafe class MarshallingTests
         sbyte** native = InterfaceHelper.convert2c(new[] { "Contrast", "", "Brightness" });
         Assert.True(native[3] == null);
         Assert.Equal(new[] { "Contrast", "", "Brightness" }, InterfaceHelper.convert2mcpp(native));
-        InterfaceHelper.FreeMemory(native, true);
+        // The heap's lock keeps other tests from taking the freed blocks before they are seen.
+        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
+        var freeBlocks = (HashSet<long>)typeof(Module1).GetField("freeBlocks", flags).GetValue(null);
+        lock (typeof(Module1).GetField("blockSizes", flags).GetValue(null))
+        {
+            InterfaceHelper.FreeMemory((System.IntPtr)native, true);
+            Assert.Contains((long)native, freeBlocks);
+            Assert.Contains((long)native[2], freeBlocks);
+        }
+        Assert.Equal("a/b/c", InterfaceHelper.ReplaceBackSlasheWithSlashes("a\\b\\c"));
 
         Assert.True(InterfaceHelper.convert2c((string[])null) == null);
         Assert.Null(InterfaceHelper.convert2mcpp((sbyte**)null));
