@@ -62,6 +62,7 @@ public class FilterTests
         var filter = new Filter(NewFilter());
         Assert.Equal(IPMParameterType.NONE, filter.GetIpmParameter("missing", P(IPMParameterType.INT)).Type);
         Assert.Equal(IPMParameterType.NONE, filter.GetIpmParameter("amount", P(IPMParameterType.STRING)).Type);
+        Assert.Equal(IPMParameterType.NONE, filter.GetIpmParameter("missing", P(IPMParameterType.LUT)).Type);
         foreach (IPMParameterType type in new[] { IPMParameterType.EVENT, IPMParameterType.GROUP, IPMParameterType.CURVE, IPMParameterType.POINT_3D, IPMParameterType.PICTURE })
         {
             IPMParameter p = P(type);
@@ -154,9 +155,11 @@ public class FilterTests
         Assert.Equal(0, error);
         Assert.False(backedBySave.isParameterEnabled("size", out error));
 
-        var backedByHandle = new FakeFilter((nint)1234);
-        Assert.Equal((nint)1234, backedByHandle.ToIntPtr());
-        Assert.False(backedByHandle.isParameterEnabled("quality", out error));
+        IntPtr filterHandle = NewFilter();
+        var backedByHandle = new FakeFilter(filterHandle);
+        Assert.Equal((nint)filterHandle, backedByHandle.ToIntPtr());
+        Assert.True(backedByHandle.isParameterEnabled("amount", out error));
+        Assert.False(new FakeFilter((nint)1234).isParameterEnabled("quality", out error));
         Assert.Equal((int)Error.INVALID_HANDLE, error);
 
         var seen = new List<object>();
@@ -164,6 +167,9 @@ public class FilterTests
         IPMParameter p = P(IPMParameterType.INT);
         Assert.True(backedByHandle.SetIpmParameter("quality", p));
         Assert.Equal(new object[] { backedByHandle, "quality", p }, seen);
+
+        backedByHandle.GettingParameter += (sender, name, parameter) => parameter.Value.aInt = name.Length;
+        Assert.Equal(7, backedByHandle.GetIpmParameter("quality", P(IPMParameterType.INT)).Value.aInt);
     }
 
     [Fact]

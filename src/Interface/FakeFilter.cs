@@ -70,7 +70,7 @@ namespace pelvavio.Interface
         /// With this constructor _savePicture stays null, so calls fall through to the handle or to
         /// the base class.
         /// </summary>
-        public FakeFilter(nint handle)
+        public FakeFilter(nint handle) : base(handle)
         {
             {
                 _handle = handle;
@@ -97,6 +97,15 @@ namespace pelvavio.Interface
                 _evt(this, parameterHandle, parameter);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Only raises GettingParameter, whose handlers may fill the parameter, and returns it.
+        /// </summary>
+        public override pelvavio.Interface.Types.IPMParameter GetIpmParameter(string parameterHandle, pelvavio.Interface.Types.IPMParameter parameter)
+        {
+            raise_GettingParameter(this, parameterHandle, parameter);
+            return parameter;
         }
 
         /// <summary>

@@ -176,8 +176,6 @@ namespace pelvavio.Interface
                                                                     {
                                                                         if ((pf == pelvavio.Interface.Types.IPMParameterType.LUT))
                                                                         {
-                                                                            // getLUT may leave nLut null, in which case reading
-                                                                            // pelvavioLut throws NullReferenceException.
                                                                             this.getLUT(parameterHandle, out nLut, out size);
                                                                             nl = nLut.pelvavioLut;
                                                                             parameter.Value.aLut = nl;
@@ -714,16 +712,15 @@ namespace pelvavio.Interface
         }
 
         /// <summary>
-        /// lut stays null when the engine reports an error; its entries stay with the engine.
+        /// lut is empty when the engine reports an error; its entries stay with the engine.
         /// </summary>
         public unsafe void getLUT(string parameterHandle, out XnikLUT lut, out int size)
         {
             global::XnikLUT* native = null;
             size = ((int)(global::Module1.Filter_getLUT(handle, parameterHandle, &native)));
-            lut = null;
+            lut = new XnikLUT();
             if ((size == 0))
             {
-                lut = new XnikLUT();
                 lut.elementNumber = native->elementNumber;
                 lut.elementSize = native->elementSize;
                 lut.elements = native->elements;

@@ -28,7 +28,7 @@ namespace pelvavio.Interface
         }
 
         /// <summary>
-        /// A managed copy of the entries.
+        /// A managed copy of the entries; an empty LUT gives none.
         /// </summary>
         public pelvavio.Interface.Types.pelvavioLut pelvavioLut
         {
@@ -38,7 +38,8 @@ namespace pelvavio.Interface
                 lut.elementNumber = elementNumber;
                 lut.elementSize = elementSize;
                 lut.elements = new byte[elementNumber * elementSize];
-                System.Runtime.InteropServices.Marshal.Copy((System.IntPtr)elements, lut.elements, 0, lut.elements.Length);
+                if (lut.elements.Length > 0)
+                    System.Runtime.InteropServices.Marshal.Copy((System.IntPtr)elements, lut.elements, 0, lut.elements.Length);
                 return lut;
             }
         }
