@@ -45,11 +45,11 @@ public class MemoryManagedBitmapTests
     }
 
     [Theory]
-    [InlineData(PixelFormat.Format48bppRgb, 20, 6 * 2 * 20)]
-    [InlineData(PixelFormat.Format64bppArgb, 24, 8 * 2 * 24)]
-    [InlineData(PixelFormat.Format32bppArgb, 12, 4 * 2 * 12)]
-    [InlineData(PixelFormat.Format24bppRgb, 12, 3 * 2 * 12)]
-    [InlineData(PixelFormat.Format16bppRgb565, 12, 3 * 2 * 12)]
+    [InlineData(PixelFormat.Format48bppRgb, 20, 2 * 20)]
+    [InlineData(PixelFormat.Format64bppArgb, 24, 2 * 24)]
+    [InlineData(PixelFormat.Format32bppArgb, 12, 2 * 12)]
+    [InlineData(PixelFormat.Format24bppRgb, 12, 2 * 12)]
+    [InlineData(PixelFormat.Format16bppRgb565, 12, 2 * 12)]
     public void StrideAndMemoryFollowThePixelFormat(PixelFormat format, int stride, int memory)
     {
         using (var bitmap = new MemoryManagedBitmap(3, 2, format))

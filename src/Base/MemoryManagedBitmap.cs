@@ -82,8 +82,8 @@ namespace pelvavio.Base
                _stride = (_width * 24 + 31) / 32 << 2; // 3 bpp!!!
                break;
          }
-         // Allocation size is (bpp/8) * height * stride.
-         return ((_bpp/8) * _height * _stride);
+         // Allocation size is height * stride; the stride already counts the bytes of each pixel.
+         return (_height * _stride);
       }
 
       void InitMemory(bool noManagedMemory)
