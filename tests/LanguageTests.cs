@@ -51,7 +51,7 @@ public class LanguageTests
         Language english = Build(null);
         Assert.Equal(new[] { "en", "us" }, new[] { english.Name, english.Region });
         Language japanese = Build("JA");
-        Assert.Equal(new[] { "ja", "ja" }, new[] { japanese.Name, japanese.Region });
+        Assert.Equal(new[] { "ja", "jp" }, new[] { japanese.Name, japanese.Region });
     }
 
     [Fact]
@@ -60,6 +60,32 @@ public class LanguageTests
         Assert.Equal("14.12.2026", Language.DateToString(new DateTime(2026, 12, 14)));
         Assert.Equal(new DateTime(2026, 12, 14), Language.StringToDate("2026/12/14"));
         Assert.Equal(new DateTime(0), Language.StringToDate("14.12.2026"));
+    }
+
+    // A new application domain holds no instance and no number format yet.
+    static class FreshDomain
+    {
+        public static void FormatFirst()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            AppDomain.CurrentDomain.SetData("number", Language.DoubleToStringCurrentCulture(1234.5, "N1"));
+        }
+    }
+
+    [Fact]
+    public void AFormatBeforeTheInstanceWithAnUnknownCultureTakesTheThreads()
+    {
+        Setting("de-xx");
+        AppDomain domain = AppDomain.CreateDomain("fresh", null, AppDomain.CurrentDomain.SetupInformation);
+        try
+        {
+            domain.DoCallBack(FreshDomain.FormatFirst);
+            Assert.Equal("1,234.5", domain.GetData("number"));
+        }
+        finally
+        {
+            AppDomain.Unload(domain);
+        }
     }
 
     [Fact]

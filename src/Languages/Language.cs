@@ -41,8 +41,7 @@ namespace Languages
        */
       static Language _instance;
       /// <summary>
-      /// Created lazily on first access. The static helpers below read _instance directly, so this
-      /// getter must have run before any of them.
+      /// Created lazily on first access, also by the static helpers below.
       /// </summary>
       static public Language Instance {
          get
@@ -60,8 +59,7 @@ namespace Languages
       static public string DateToString(DateTime date)
       {
          // Builds a culture name such as "de-DE" from the stored language and upper-cased region.
-         // It throws if Instance was never read.
-         string cultureString = string.Format("{0}-{1}", _instance._language,_instance._region.ToUpper());
+         string cultureString = string.Format("{0}-{1}", Instance._language,Instance._region.ToUpper());
          return (date.ToString("d", new CultureInfo(cultureString, false)));
       }
 
@@ -74,7 +72,7 @@ namespace Languages
          DateTime ret = new DateTime(0);
 
          //try to parse string
-         string cultureString = string.Format("{0}-{1}", _instance._language,_instance._region.ToUpper());
+         string cultureString = string.Format("{0}-{1}", Instance._language,Instance._region.ToUpper());
          try {
             // The input must be exactly "yyyy/MM/dd". Any parse failure yields DateTime(0) rather
             // than an exception.
@@ -95,10 +93,10 @@ namespace Languages
       {
          if(nfi==null)
          {
-            string cultureString = string.Format("{0}-{1}", _instance._language,_instance._region.ToUpper());
+            string cultureString = string.Format("{0}-{1}", Instance._language,Instance._region.ToUpper());
             // An unsupported language-region pair falls back to the thread's current culture.
             try{ nfi = new CultureInfo(cultureString, false).NumberFormat; }
-            catch(NotSupportedException) { nfi = CultureInfo.CurrentCulture.NumberFormat; }
+            catch(ArgumentException) { nfi = CultureInfo.CurrentCulture.NumberFormat; }
          }
       }
       #endregion LanguageStuff
@@ -394,9 +392,9 @@ namespace Languages
       #endregion //Metric
 
       /*!
-        Constructor. Takes language and region from the registry value (for example "de-de" or
-        "ja"; English in the United States when it is absent) and loads the language file of the
-        language from the Languages folder beside this assembly.
+        Constructor. Takes language and region from the registry value (for example "de-de", or
+        "ja" with the language's usual region; English in the United States when it is absent)
+        and loads the language file of the language from the Languages folder beside this assembly.
        */
       private unsafe Language()
       {
@@ -408,7 +406,7 @@ namespace Languages
          }
          string[] parts = (setting ?? "en-us").ToLower().Split('-', '_');
          _language = parts[0];
-         _region = parts.Length > 1 ? parts[1] : parts[0];
+         _region = parts.Length > 1 ? parts[1] : new RegionInfo(CultureInfo.CreateSpecificCulture(parts[0]).Name).TwoLetterISORegionName.ToLower();
          // CodeBase is where the assembly was loaded from, also when it runs from a shadow copy.
          string assembly = new Uri(typeof(Language).Assembly.CodeBase).LocalPath;
          string folder = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assembly), "Languages");
