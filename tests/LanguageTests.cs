@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Threading;
 using Languages;
 using Microsoft.Win32;
+using pelvavio.StandIn;
 using Xunit;
 
 // Language, units, formats and menu strings (job 16). Language.Instance is built once, from the
@@ -60,6 +62,24 @@ public class LanguageTests
         Assert.Equal("14.12.2026", Language.DateToString(new DateTime(2026, 12, 14)));
         Assert.Equal(new DateTime(2026, 12, 14), Language.StringToDate("2026/12/14"));
         Assert.Equal(new DateTime(0), Language.StringToDate("14.12.2026"));
+    }
+
+    [Fact]
+    public unsafe void ASecondDisposeLeavesWhatNowLivesInTheParsersMemoryAlone()
+    {
+        Language language = Build("en-us");
+        long parser = (long)language.getLanguageParser();
+        // The heap's lock keeps other tests from taking the parser's freed block.
+        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
+        var freeBlocks = (HashSet<long>)typeof(Module1).GetField("freeBlocks", flags).GetValue(null);
+        lock (typeof(Module1).GetField("blockSizes", flags).GetValue(null))
+        {
+            language.Dispose();
+            while (freeBlocks.Contains(parser))
+                StandInEngine.CreateObject();
+            language.Dispose();
+            Assert.NotNull(Module1.Find((void*)parser));
+        }
     }
 
     // A new application domain holds no instance and no number format yet.

@@ -32,6 +32,7 @@ namespace Languages
          {
             Module1.ahb(_languageParser);
             Module1.delete(_languageParser);
+            _languageParser = null;
          }
       }
 
