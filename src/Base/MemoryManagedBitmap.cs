@@ -309,6 +309,10 @@ namespace pelvavio.Base
          }
          catch(Exception)
          {
+            // A bitmap that could not be filled is not handed out.
+            if (mb != null)
+               mb.Dispose();
+            mb = null;
          }
          if (mb != null)
             mb.Unlock();
