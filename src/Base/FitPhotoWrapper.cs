@@ -23,6 +23,7 @@ namespace pelvavio.Base
             {
                global::Module1.afr(imp);
                global::Module1.delete(imp);
+               this._imp = null;
             }
          }
       }

@@ -34,6 +34,7 @@ namespace pelvavio.Base
                 // Entries are cleared before the list itself is deleted.
                 MetaDataSetList_clear(set);
                 delete_MetaDataSetList(set);
+                _list = null;
             }
         }
 
@@ -62,8 +63,8 @@ namespace pelvavio.Base
                     throw new ArgumentNullException();
                 }
                 int count = (int)MetaDataSetList_size(list);
-                // Only the upper bound is checked; the index is passed on as unsigned.
-                if (index >= count)
+                // Checked at both ends before the index is passed on as unsigned.
+                if (index < 0 || index >= count)
                 {
                     throw new ArgumentOutOfRangeException();
                 }

@@ -60,6 +60,7 @@ namespace pelvavio.Base
                 // Entries are cleared before the set itself is deleted.
                 MetaDataSet_clear(set);
                 delete_MetaDataSet(set);
+                _set = null;
             }
         }
 

@@ -20,6 +20,7 @@ namespace pelvavio.Base
                 // only for a non-null pointer.
                 ResizeClientWrapper_delete(imp);
                 delete_ResizeClientWrapper(imp);
+                _imp = null;
             }
         }
 
@@ -270,6 +271,7 @@ namespace pelvavio.Base
                 {
                     ResizeClientWrapper_delete(imp);
                     delete_ResizeClientWrapper(imp);
+                    _imp = null;
                 }
             }
         }

@@ -8,7 +8,7 @@ namespace pelvavio.Interface
     public partial class CCPFilter : Filter, IDisposable
     {
         /// <summary>
-        /// Native filter object; Dispose never deletes it.
+        /// Native filter object; Dispose deletes it.
         /// </summary>
         private unsafe PELVAVIO_CPP_IF.IfCCPFilter* _component;
 
@@ -54,8 +54,13 @@ namespace pelvavio.Interface
             return new UPointWrapper(_local);
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
+            if (disposing && _component != null)
+            {
+                delete_IfCCPFilter(_component);
+                _component = null;
+            }
         }
 
         public void Dispose()

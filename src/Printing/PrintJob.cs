@@ -221,8 +221,8 @@ namespace pelvavio.Printing
         }
 
         /// <summary>
-        /// Aborts an init thread that is still running, then frees every native buffer. The pointer
-        /// fields are not reset to null, so a second call would free the same memory again.
+        /// Aborts an init thread that is still running and waits for it to end, then frees every
+        /// native buffer. The pointer fields are reset to null, so a second call frees nothing.
         /// </summary>
         unsafe public void Disposing()
         {
@@ -233,6 +233,7 @@ namespace pelvavio.Printing
                 {
                     Logger.LogAction("Need to abort Async Init Printer Thread");
                     this.t.Abort();
+                    this.t.Join();
                 }
                 this.t = null;
                 Logger.LogAction("Dispoing Printjob, frees unmanaged Memory");
@@ -250,6 +251,7 @@ namespace pelvavio.Printing
                     *((int*)((byte*)name + 16)) = 0;
                     *((short*)name) = 0;
                     Module1.delete((void*)name);
+                    _driverName = null;
                 }
                 name = _deviceName;
                 if (name != null)
@@ -262,6 +264,7 @@ namespace pelvavio.Printing
                     *((int*)((byte*)name + 16)) = 0;
                     *((short*)name) = 0;
                     Module1.delete((void*)name);
+                    _deviceName = null;
                 }
                 name = _outputName;
                 if (name != null)
@@ -274,14 +277,19 @@ namespace pelvavio.Printing
                     *((int*)((byte*)name + 16)) = 0;
                     *((short*)name) = 0;
                     Module1.delete((void*)name);
+                    _outputName = null;
                 }
                 Module1.delete((void*)_devMode);
+                _devMode = null;
                 Module1.delete((void*)_devNames);
+                _devNames = null;
                 // The extra driver data is freed with free, not delete, and only when its recorded
                 // size is non-zero.
                 if (_driverExtraSize != 0)
                 {
                     Module1.free((void*)_driverExtraData);
+                    _driverExtraData = null;
+                    _driverExtraSize = 0;
                 }
                 Logger.LogAction("all unmanaged Memory is freeed");
             }

@@ -81,13 +81,10 @@ namespace pelvavio.Base.Workspaces
             get { return Workspace_hasToCollapseBrowser(_instance); }
         }
 
-        /// <summary>
-        /// Reads the same native flag as HasToCollapseBrowser, so the two always agree.
-        /// </summary>
         public unsafe bool HasToCollapseDirectoryMetadata
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { return Workspace_hasToCollapseBrowser(_instance); }
+            get { return Workspace_hasToCollapseDirectoryMetadata(_instance); }
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
