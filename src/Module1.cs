@@ -1050,7 +1050,8 @@ internal unsafe partial class Module1
             {
                 // GetDeviceCaps indexes 112 and 113 give the physical offsets of the printable
                 // area, 110 and 111 the physical page size, 8 and 10 the printable size, and 88
-                // the horizontal pixels per inch, all in device pixels.
+                // the horizontal pixels per inch, all in device pixels; 90 gives the vertical
+                // pixels per inch, which the top and bottom margins are divided by.
                 offsetLeft = GetDeviceCaps(deviceContext, 112);
                 offsetTop = GetDeviceCaps(deviceContext, 113);
                 int physicalWidth = GetDeviceCaps(deviceContext, 110);
@@ -1058,9 +1059,7 @@ internal unsafe partial class Module1
                 printableWidth = GetDeviceCaps(deviceContext, 8);
                 printableHeight = GetDeviceCaps(deviceContext, 10);
                 pixelsPerInch = GetDeviceCaps(deviceContext, 88);
-                // The vertical resolution is queried but never used. Both the top and bottom
-                // margins are divided by the horizontal resolution.
-                GetDeviceCaps(deviceContext, 90);
+                double verticalPixelsPerInch = GetDeviceCaps(deviceContext, 90);
                 // Margins start in inches. A factor of 25.4 turns them into millimetres for users
                 // who prefer metric units.
                 if (Languages.Language.Instance.PreferredUnitIsImperial)
@@ -1068,28 +1067,29 @@ internal unsafe partial class Module1
                 else
                     unitFactor = 25.4D;
                 pelvavio.Printing.PrintJob.mLeft = offsetLeft / pixelsPerInch * unitFactor;
-                pelvavio.Printing.PrintJob.mTop = offsetTop / pixelsPerInch * unitFactor;
+                pelvavio.Printing.PrintJob.mTop = offsetTop / verticalPixelsPerInch * unitFactor;
                 // The right margin is whatever is left of the physical width after the left offset
                 // and the printable width. For example, 5100 - 4800 - 150 = 150 pixels at 600 per
                 // inch gives 0.25 inch, or 6.35 mm.
                 pelvavio.Printing.PrintJob.mRight = (physicalWidth - printableWidth - offsetLeft) / pixelsPerInch * unitFactor;
-                pelvavio.Printing.PrintJob.mBottom = (physicalHeight - printableHeight - offsetTop) / pixelsPerInch * unitFactor;
+                pelvavio.Printing.PrintJob.mBottom = (physicalHeight - printableHeight - offsetTop) / verticalPixelsPerInch * unitFactor;
                 // The "0.##" format keeps up to two decimals and drops trailing zeros, so 6.35
                 // stays "6.35" and 0.25 stays "0.25".
                 pelvavio.Printing.PrintJob.tLeft = Languages.Language.DoubleToStringSystem(pelvavio.Printing.PrintJob.mLeft, "0.##");
                 pelvavio.Printing.PrintJob.tTop = Languages.Language.DoubleToStringSystem(pelvavio.Printing.PrintJob.mTop, "0.##");
                 pelvavio.Printing.PrintJob.tRight = Languages.Language.DoubleToStringSystem(pelvavio.Printing.PrintJob.mRight, "0.##");
                 pelvavio.Printing.PrintJob.tBottom = Languages.Language.DoubleToStringSystem(pelvavio.Printing.PrintJob.mBottom, "0.##");
-                // Release happens in reverse order: the device context first, then the two inner
-                // handles, then the outer page setup handle. The timestamp is stored only after a
-                // successful pass, so a failed CreateICW lets the next call retry straight away.
+                // The timestamp is stored only after a successful pass, so a failed CreateICW lets
+                // the next call retry straight away.
                 DeleteDC(deviceContext);
-                GlobalUnlock(*((int*)((global::System.IntPtr)pageSetup + 8 * 1)));
-                GlobalUnlock(*((int*)((global::System.IntPtr)pageSetup + 12 * 1)));
-                GlobalUnlock(pelvavio.Printing.PrintJob.s_PageSetupDlgHook);
                 updateTime = System.DateTime.Now;
                 pelvavio.Printing.PrintJob.s_lastUpdateTime = updateTime.Ticks;
             }
+            // The handles are unlocked whether or not CreateICW succeeded: the two inner handles,
+            // then the outer page setup handle.
+            GlobalUnlock(*((int*)((global::System.IntPtr)pageSetup + 8 * 1)));
+            GlobalUnlock(*((int*)((global::System.IntPtr)pageSetup + 12 * 1)));
+            GlobalUnlock(pelvavio.Printing.PrintJob.s_PageSetupDlgHook);
         }
     }
 
