@@ -1,4 +1,4 @@
-namespace f
+namespace CrtImplementationDetails
 {
     using System;
     using System.Collections;
