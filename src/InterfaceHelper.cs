@@ -71,7 +71,7 @@ namespace pelvavio
             }
             for (int i = 0; followPointers && pointer[i] != null; ++i)
             {
-                Module1.aes(pointer[i]);
+                Module1.deleteArray(pointer[i]);
             }
             Module1.delete(pointer);
         }

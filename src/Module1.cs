@@ -539,7 +539,7 @@ internal unsafe partial class Module1
 
     internal static void vc(global::msclr.interop.details.bw* a)
     {
-        aes (*((int*) a));
+        deleteArray(*((int*) a));
     }
 
     /// <summary>

@@ -71,7 +71,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Releases a native string buffer.
     /// </summary>
-    internal static void aes(sbyte* text)
+    internal static void deleteArray(sbyte* text)
     {
         delete(text);
     }

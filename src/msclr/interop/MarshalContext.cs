@@ -58,7 +58,7 @@ namespace msclr.interop
       //! Releases the native buffer
       unsafe void ReleasePointer()
       {
-         global::Module1.aes(_ptr);
+         global::Module1.deleteArray(_ptr);
       }
 
       [HandleProcessCorruptedStateExceptions]
@@ -66,7 +66,7 @@ namespace msclr.interop
       {
          // Both branches release the same buffer. With no finalizer, only Dispose runs this.
          if (disposing)
-            global::Module1.aes(_ptr);
+            global::Module1.deleteArray(_ptr);
          else
             ReleasePointer();
       }
