@@ -95,43 +95,43 @@ namespace pelvavio
             pelvavio.Interface.XnikImageInfo temp = new pelvavio.Interface.XnikImageInfo();
             // String fields are read as 32-bit pointers, so this layout only holds in a 32-bit
             // process.
-            temp.CameraVendor = StringConverter.UnMarshalCharPointer(*(int*)(&(value->CameraVendor)));
-            temp.CameraModel = StringConverter.UnMarshalCharPointer(*(int*)(&(value->CameraModel)));
-            temp.DateTime = StringConverter.UnMarshalCharPointer(*(int*)(&(value->DateTime)));
-            temp.Height = *(int*)(&(value->Height));
-            temp.Width = *(int*)(&(value->Width));
-            temp.FlashUsed = *(int*)(&(value->FlashUsed));
-            temp.FocalLength = *(double*)(&(value->FocalLength));
-            temp.ExposureTime = *(double*)(&(value->ExposureTime));
-            temp.ApertureFNumber = *(double*)(&(value->ApertureFNumber));
-            temp.Distance = *(double*)(&(value->Distance));
-            temp.CCDWidth = *(double*)(&(value->CCDWidth));
-            temp.ExposureBias = *(double*)(&(value->ExposureBias));
-            temp.FocalLength35mmEquiv = *(int*)(&(value->FocalLength35mmEquiv));
-            temp.ISOequivalent = *(int*)(&(value->ISOequivalent));
-            temp.LightSource = *(int*)(&(value->LightSource));
-            temp.Whitebalance = StringConverter.UnMarshalCharPointer(*(int*)(&(value->Whitebalance)));
-            temp.MeteringMode = *(int*)(&(value->MeteringMode));
-            temp.ExposureProgram = StringConverter.UnMarshalCharPointer(*(int*)(&(value->ExposureProgram)));
-            temp.AFMode = StringConverter.UnMarshalCharPointer(*(int*)(&(value->AFMode)));
-            temp.ResolutionUnit = *(int*)(&(value->ResolutionUnit));
-            temp.XResolution = *(int*)(&(value->XResolution));
-            temp.YResolution = *(int*)(&(value->YResolution));
-            temp.OriginalBitsPerPixel = *(int*)(&(value->OriginalBitsPerPixel));
-			temp.OriginalColorMode = (pelvavio.Interface.ColorMode)(*(int*)(&(value->OriginalColorMode)));
-            temp.Sensitivity = StringConverter.UnMarshalCharPointer(*(int*)(&(value->Sensitivity)));
-            temp.WorkingProfileId = *(int*)(&(value->WorkingProfileId));
-			temp.WorkingBitsPerChannel = *(int*)(&(value->WorkingBitsPerChannel));
+            temp.CameraVendor = StringConverter.UnMarshalCharPointer(value->CameraVendor);
+            temp.CameraModel = StringConverter.UnMarshalCharPointer(value->CameraModel);
+            temp.DateTime = StringConverter.UnMarshalCharPointer(value->DateTime);
+            temp.Height = value->Height;
+            temp.Width = value->Width;
+            temp.FlashUsed = value->FlashUsed;
+            temp.FocalLength = value->FocalLength;
+            temp.ExposureTime = value->ExposureTime;
+            temp.ApertureFNumber = value->ApertureFNumber;
+            temp.Distance = value->Distance;
+            temp.CCDWidth = value->CCDWidth;
+            temp.ExposureBias = value->ExposureBias;
+            temp.FocalLength35mmEquiv = value->FocalLength35mmEquiv;
+            temp.ISOequivalent = value->ISOequivalent;
+            temp.LightSource = value->LightSource;
+            temp.Whitebalance = StringConverter.UnMarshalCharPointer(value->Whitebalance);
+            temp.MeteringMode = value->MeteringMode;
+            temp.ExposureProgram = StringConverter.UnMarshalCharPointer(value->ExposureProgram);
+            temp.AFMode = StringConverter.UnMarshalCharPointer(value->AFMode);
+            temp.ResolutionUnit = value->ResolutionUnit;
+            temp.XResolution = value->XResolution;
+            temp.YResolution = value->YResolution;
+            temp.OriginalBitsPerPixel = value->OriginalBitsPerPixel;
+			temp.OriginalColorMode = (pelvavio.Interface.ColorMode)(value->OriginalColorMode);
+            temp.Sensitivity = StringConverter.UnMarshalCharPointer(value->Sensitivity);
+            temp.WorkingProfileId = value->WorkingProfileId;
+			temp.WorkingBitsPerChannel = value->WorkingBitsPerChannel;
 			// Any nonzero native value counts as true.
-			temp.Float = *(int*)(&(value->Float))==0?false:true;
+			temp.Float = value->Float==0?false:true;
             return temp;
         }
 
         public static unsafe pelvavio.Interface.XnikPoint convert2mcpp(global::XnikPoint* value)
         {
             pelvavio.Interface.XnikPoint temp = new pelvavio.Interface.XnikPoint();
-            temp.x = *(int*)(&(value->x));
-            temp.y = *(int*)(&(value->y));
+            temp.x = value->x;
+            temp.y = value->y;
             return temp;
         }
 
@@ -140,38 +140,37 @@ namespace pelvavio
             pelvavio.Interface.XnikNewtonHandle temp = new pelvavio.Interface.XnikNewtonHandle();
             // The native int is cast straight to the enum, so unknown values pass through
             // unchecked.
-            temp.type = (pelvavio.Interface.UPointHandleType)(*(int*)(&(value->type)));
+            temp.type = (pelvavio.Interface.UPointHandleType)(value->type);
 
-            temp.active = *(int*)(&(value->active)) == 0 ? false : true;
+            temp.active = value->active == 0 ? false : true;
 
             // A fresh point is assigned before its fields are set, so the handle's point never
             // refers to shared state.
-            pelvavio.Interface.XnikPoint tempPoint = new pelvavio.Interface.XnikPoint();
-            temp.point = tempPoint;
-            temp.point.x = *(int*)(&(value->point.x));
+            temp.point = new pelvavio.Interface.XnikPoint();
+            temp.point.x = value->point.x;
 
-            temp.point.y = *(int*)(&(value->point.y));
+            temp.point.y = value->point.y;
 
-            temp.size = *(float*)(&(value->size));
+            temp.size = value->size;
 
-            temp.hue = *(float*)(&(value->hue));
+            temp.hue = value->hue;
 
-            temp.saturation = *(float*)(&(value->saturation));
+            temp.saturation = value->saturation;
 
-            temp.brightness = *(float*)(&(value->brightness));
+            temp.brightness = value->brightness;
 
-            temp.warmth = *(float*)(&(value->warmth));
-            temp.contrast = *(float*)(&(value->contrast));
+            temp.warmth = value->warmth;
+            temp.contrast = value->contrast;
 
-            temp.red = *(float*)(&(value->red));
+            temp.red = value->red;
 
-            temp.green = *(float*)(&(value->green));
+            temp.green = value->green;
 
-            temp.blue = *(float*)(&(value->blue));
+            temp.blue = value->blue;
 
-            temp.constrain = *(int*)(&(value->constrain)) == 0 ? false : true;
+            temp.constrain = value->constrain == 0 ? false : true;
 
-            temp.inking = *(int*)(&(value->inking)) == 0 ? false : true;
+            temp.inking = value->inking == 0 ? false : true;
 
             return temp;
         }
@@ -258,9 +257,9 @@ namespace pelvavio
         public static unsafe global::XnikLUT* convert2c(pelvavio.Interface.XnikLUT value)
         {
             global::XnikLUT* temp = (global::XnikLUT*)Module1.@new((uint)(sizeof(int) * 3));
-            *(int*)(&(temp->elementNumber)) = value.elementNumber;
-            *(int*)(&(temp->elementSize)) = value.elementSize;
-            *(int*)(&(temp->elements)) = value.elements;
+            temp->elementNumber = value.elementNumber;
+            temp->elementSize = value.elementSize;
+            temp->elements = value.elements;
             return temp;
         }
 
@@ -271,62 +270,29 @@ namespace pelvavio
         public static unsafe global::XnikNewtonHandle* convert2c(pelvavio.Interface.XnikNewtonHandle value)
         {
             global::XnikNewtonHandle* temp = (global::XnikNewtonHandle*)Module1.@new((uint)(sizeof(int) * 15));
-            *(int*)(&(temp->type)) = (int)value.type;
+            temp->type = (int)value.type;
 
             // Booleans are written as 0 or 1 ints to match the native layout.
-            int tempActive;
-            if (value.active != false)
-            {
-                tempActive = 1;
-            }
+            temp->active = value.active ? 1 : 0;
+            temp->point.x = value.point.x;
 
-            else
-            {
-                tempActive = 0;
-            }
+            temp->point.y = value.point.y;
+            temp->size = value.size;
 
-            *(int*)(&(temp->active)) = tempActive;
-            *(int*)(&(temp->point.x)) = value.point.x;
+            temp->hue = value.hue;
+            temp->saturation = value.saturation;
 
-            *(int*)(&(temp->point.y)) = value.point.y;
-            *(float*)(&(temp->size)) = value.size;
+            temp->brightness = value.brightness;
+            temp->warmth = value.warmth;
+            temp->contrast = value.contrast;
 
-            *(float*)(&(temp->hue)) = value.hue;
-            *(float*)(&(temp->saturation)) = value.saturation;
+            temp->red = value.red;
+            temp->green = value.green;
 
-            *(float*)(&(temp->brightness)) = value.brightness;
-            *(float*)(&(temp->warmth)) = value.warmth;
-            *(float*)(&(temp->contrast)) = value.contrast;
+            temp->blue = value.blue;
 
-            *(float*)(&(temp->red)) = value.red;
-            *(float*)(&(temp->green)) = value.green;
-
-            *(float*)(&(temp->blue)) = value.blue;
-
-            int tempConstrain;
-            if (value.constrain != false)
-            {
-                tempConstrain = 1;
-            }
-
-            else
-            {
-                tempConstrain = 0;
-            }
-
-            *(int*)(&(temp->constrain)) = tempConstrain;
-            int tempInking;
-            if (value.inking != false)
-            {
-                tempInking = 1;
-            }
-
-            else
-            {
-                tempInking = 0;
-            }
-
-            *(int*)(&(temp->inking)) = tempInking;
+            temp->constrain = value.constrain ? 1 : 0;
+            temp->inking = value.inking ? 1 : 0;
             return temp;
         }
     }
