@@ -32,8 +32,7 @@ namespace pelvavio.Interface
     #pragma warning restore 109
         {
             // Wraps the same pointer without copying what it points to.
-            IntPtr temp = new System.IntPtr(handle);
-            return temp;
+            return new System.IntPtr(handle);
         }
 
 

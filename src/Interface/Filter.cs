@@ -28,17 +28,15 @@ namespace pelvavio.Interface
         public unsafe Filter(global::__FilterHandle__* newHandle)
         {
             this.handle = newHandle;
-            string xx = "";
-            this._name = xx;
-            this._symbolicName = xx;
+            this._name = "";
+            this._symbolicName = "";
         }
         
         public unsafe Filter(System.IntPtr newHandle)
         {
             this.handle = ((global::__FilterHandle__*)(newHandle.ToPointer()));
-            string xx = "";
-            this._name = xx;
-            this._symbolicName = xx;
+            this._name = "";
+            this._symbolicName = "";
         }
         
         /// <summary>
@@ -46,9 +44,8 @@ namespace pelvavio.Interface
         /// </summary>
         public Filter()
         {
-            string xx = "";
-            this._name = xx;
-            this._symbolicName = xx;
+            this._name = "";
+            this._symbolicName = "";
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -130,8 +127,6 @@ namespace pelvavio.Interface
         /// </summary>
         public virtual pelvavio.Interface.Types.IPMParameter GetIpmParameter(string parameterHandle, pelvavio.Interface.Types.IPMParameter parameter)
         {
-            int a;
-            pelvavio.Interface.Types.pelvavioLut nl;
             double aRed;
             double aGreen;
             double aBlue;
@@ -177,17 +172,14 @@ namespace pelvavio.Interface
                                                                         if ((pf == pelvavio.Interface.Types.IPMParameterType.LUT))
                                                                         {
                                                                             this.getLUT(parameterHandle, out nLut, out size);
-                                                                            nl = nLut.pelvavioLut;
-                                                                            parameter.Value.aLut = nl;
+                                                                            parameter.Value.aLut = nLut.pelvavioLut;
                                                                         }
                                                                     }
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                XnikDblPointList list;
-                                                                list = this.getPoints(parameterHandle, out curveSize, out size);
-                                                                parameter.Value._aPointList = list;
+                                                                parameter.Value._aPointList = this.getPoints(parameterHandle, out curveSize, out size);
                                                             }
                                                         }
                                                     }
@@ -213,11 +205,6 @@ namespace pelvavio.Interface
                                 }
                                 else
                                 {
-                                    // Set to zero first because C# needs values for these locals;
-                                    // getRGB overwrites them through its out arguments.
-                                    aRed = 0;
-                                    aGreen = 0;
-                                    aBlue = 0;
                                     this.getRGB(parameterHandle, out aRed, out aGreen, out aBlue, out size);
                                     parameter.Value.aRgb.r = aRed;
                                     parameter.Value.aRgb.g = aGreen;
@@ -228,8 +215,6 @@ namespace pelvavio.Interface
                             {
                                 int x;
                                 int y;
-                                x = 0;
-                                y = 0;
                                 this.getPoint(parameterHandle, out x, out y, out size);
                                 parameter.Value.aPoint.X = x;
                                 parameter.Value.aPoint.Y = y;
@@ -247,18 +232,8 @@ namespace pelvavio.Interface
                 }
                 else
                 {
-                    int tmpResInt;
                     // The engine stores a bool as an integer; any nonzero value reads as true.
-                    if ((this.getInteger(parameterHandle, out size) == 0))
-                    {
-                        tmpResInt = 0;
-                    }
-                    else
-                    {
-                        tmpResInt = 1;
-                    }
-                    a = tmpResInt;
-                    parameter.Value.aBool = (a != 0);
+                    parameter.Value.aBool = (this.getInteger(parameterHandle, out size) != 0);
                 }
                 // A nonzero size reported by the getter marks the read as failed, so the type is
                 // set to NONE. size stays 0 for types that read nothing.
@@ -285,8 +260,6 @@ namespace pelvavio.Interface
             {
                 return false;
             }
-            XnikLUT tmpLut;
-            XnikDblPointList tmpPointList;
             pelvavio.Interface.Types.IPMParameterType pf = parameter.Type;
             if ((pf != pelvavio.Interface.Types.IPMParameterType.BOOL))
             {
@@ -316,8 +289,7 @@ namespace pelvavio.Interface
                                                         {
                                                             if ((parameter.Value.aPointList.Length > 0))
                                                             {
-                                                                tmpPointList = parameter.Value._aPointList;
-                                                                this.setPoints(parameterHandle, tmpPointList, parameter.Value.aPointList.Length);
+                                                                this.setPoints(parameterHandle, parameter.Value._aPointList, parameter.Value.aPointList.Length);
                                                             }
                                                         }
                                                     }
@@ -357,18 +329,8 @@ namespace pelvavio.Interface
             }
             else
             {
-                int tmpResInt;
                 // A bool is stored as integer 0 or 1.
-                if ((parameter.Value.aBool == false))
-                {
-                    tmpResInt = 0;
-                }
-                else
-                {
-                    tmpResInt = 1;
-                }
-                int tmpSetInt = tmpResInt;
-                wasSet = this.setInteger(parameterHandle, tmpSetInt);
+                wasSet = this.setInteger(parameterHandle, parameter.Value.aBool ? 1 : 0);
             }
             // A second type switch, kept apart from the first, handles EVENT and LUT only after
             // the main write.
@@ -404,9 +366,7 @@ namespace pelvavio.Interface
                                                                     {
                                                                         // The managed LUT is wrapped in an XnikLUT before it
                                                                         // is passed to setLUT.
-                                                                        pelvavioLut nl = parameter.Value.aLut;
-                                                                        tmpLut = new XnikLUT(nl);
-                                                                        this.setLUT(parameterHandle, tmpLut);
+                                                                        this.setLUT(parameterHandle, new XnikLUT(parameter.Value.aLut));
                                                                     }
                                                                 }
                                                             }
@@ -446,9 +406,8 @@ namespace pelvavio.Interface
         /// </summary>
         public void _init()
         {
-            string xx = "";
-            _name = xx;
-            _symbolicName = xx;
+            _name = "";
+            _symbolicName = "";
         }
 
         public unsafe void setOn([MarshalAs(UnmanagedType.U1)] bool value)
@@ -569,7 +528,7 @@ namespace pelvavio.Interface
         public unsafe void copyOpacityTo(Filter dst)
         {
             int e = ((int)(global::Module1.Filter_copyOpacityTo(handle, ((dst != null) 
-                            ? dst.handle : ((global::__FilterHandle__*)(0))))));
+                            ? dst.handle : null))));
             if ((e != 0))
             {
                 string msg = this.getLastErrorString();

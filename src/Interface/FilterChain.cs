@@ -94,8 +94,6 @@ namespace pelvavio.Interface
                 // yields an invalid chain.
                 this.handle = newHandle;
 
-                Type type = typeof(FilterChain);
-
                 setupSucceeded = true;
             }
             finally
@@ -119,8 +117,6 @@ namespace pelvavio.Interface
             try
             {
                 this.handle = (__FilterChainHandle__*)newHandle.ToPointer();
-
-                Type type = typeof(FilterChain);
 
                 setupSucceeded = true;
             }
@@ -150,17 +146,13 @@ namespace pelvavio.Interface
         public unsafe IntPtr ToIntPtr()
         {
             // A null handle gives IntPtr.Zero, which is the value IsValid tests for.
-            IntPtr ptr = new IntPtr((void*)handle);
-
-            return ptr;
+            return new IntPtr(handle);
         }
         
 
 		//!(Re-)initialize the interface module's static parameters
 		public  void _init()
 		{
-            Type type = typeof(FilterChain);
-
         }
 
 

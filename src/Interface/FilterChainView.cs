@@ -70,9 +70,7 @@ namespace pelvavio.Interface
         public unsafe IntPtr ToIntPtr()
         {
             // A null handle gives IntPtr.Zero.
-            IntPtr ptr = new IntPtr((void*)handle);
-
-            return ptr;
+            return new IntPtr(handle);
         }
         
 

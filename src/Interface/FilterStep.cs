@@ -366,7 +366,7 @@ namespace pelvavio.Interface
         public unsafe void removeFilter(Filter filter)
         {
             int e = ((int)(global::Module1.FilterStep_removeFilter(handle, ((filter != null) 
-                            ? filter.Handle() : ((global::__FilterHandle__*)(0))))));
+                            ? filter.Handle() : null))));
             if ((e != 0))
             {
                 string msg = this.getLastErrorString();
@@ -443,8 +443,8 @@ namespace pelvavio.Interface
         public unsafe void copyFilter(Filter src, Filter dst)
         {
             int e = ((int)(global::Module1.FilterStep_copyFilter(handle, ((src != null) 
-                            ? src.Handle() : ((global::__FilterHandle__*)(0))), ((dst != null) 
-                            ? dst.Handle() : ((global::__FilterHandle__*)(0))))));
+                            ? src.Handle() : null), ((dst != null) 
+                            ? dst.Handle() : null))));
             if ((e != 0))
             {
                 string msg = this.getLastErrorString();
@@ -461,7 +461,7 @@ namespace pelvavio.Interface
             // A null source becomes a zero handle; the cast relies on SelectionCopyType matching
             // the native enum value for value.
             int e = ((int)(global::Module1.FilterStep_copyAllSelections(handle, ((src != null) 
-                            ? src.handle : ((global::__FilterStepHandle__*)(0))), ((global::SelectionCopyType)(types)))));
+                            ? src.handle : null), ((global::SelectionCopyType)(types)))));
             if ((e != 0))
             {
                 string msg = this.getLastErrorString();
@@ -477,7 +477,7 @@ namespace pelvavio.Interface
         {
             // This step is the source and dst is the target, the reverse of copyAllSelections.
             int e = ((int)(global::Module1.FilterStep_copyFeather(handle, ((dst != null) 
-                            ? dst.handle : ((global::__FilterStepHandle__*)(0))))));
+                            ? dst.handle : null))));
             if ((e != 0))
             {
                 string msg = this.getLastErrorString();

@@ -73,19 +73,16 @@ namespace pelvavio.Interface
         /// </summary>
         public unsafe Picture(global::__PictureHandle__* newHandle)
         {
-            System.Boolean _1_disposing = false;
+            bool setupSucceeded = false;
             try
             {
                 this.handle = newHandle;
-                {
-                    System.Type _1_type = typeof(Picture);
-                }
                 // Set last, so the dispose in finally runs only when an earlier line threw.
-                _1_disposing = true;
+                setupSucceeded = true;
             }
             finally
             {
-                if ((!(_1_disposing)))
+                if ((!(setupSucceeded)))
                 {
                     base.Dispose(true);
                 }
@@ -94,18 +91,15 @@ namespace pelvavio.Interface
         
         public unsafe Picture(System.IntPtr newHandle)
         {
-            System.Boolean _1_disposing = false;
+            bool setupSucceeded = false;
             try
             {
                 this.handle = ((global::__PictureHandle__*)(newHandle.ToPointer()));
-                {
-                    System.Type _1_type = typeof(Picture);
-                }
-                _1_disposing = true;
+                setupSucceeded = true;
             }
             finally
             {
-                if ((!(_1_disposing)))
+                if ((!(setupSucceeded)))
                 {
                     base.Dispose(true);
                 }
@@ -124,7 +118,6 @@ namespace pelvavio.Interface
 
         public void _init()
         {
-            System.Type _1_type = typeof(Picture);
         }
         
         public unsafe void erase()
@@ -140,7 +133,7 @@ namespace pelvavio.Interface
         public unsafe void saveIPTC(IPTC iptc)
         {
             int e = ((int)(global::Module1.Picture_saveIPTC(handle, ((iptc != null) 
-                            ? iptc.Handle() : ((global::__IPTCHandle__*)(0))))));
+                            ? iptc.Handle() : null))));
             if ((e != 0))
             {
                 string msg = this.getLastErrorString();
@@ -151,7 +144,7 @@ namespace pelvavio.Interface
         public unsafe void setIPTC(IPTC iptc)
         {
             int e = ((int)(global::Module1.Picture_setIPTC(handle, ((iptc != null) 
-                            ? iptc.Handle() : ((global::__IPTCHandle__*)(0))))));
+                            ? iptc.Handle() : null))));
             if ((e != 0))
             {
                 string msg = this.getLastErrorString();

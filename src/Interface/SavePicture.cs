@@ -50,17 +50,7 @@ namespace pelvavio.Interface
                 else
                 {
                     // The saved integer is read as a bool, with any nonzero value meaning true.
-                    int tmpResInt;
-                    if ((this.getIntegerSave(parameterHandle) == 0))
-                    {
-                        tmpResInt = 0;
-                    }
-                    else
-                    {
-                        tmpResInt = 1;
-                    }
-                    int a = tmpResInt;
-                    parameter.Value.aBool = (a != 0);
+                    parameter.Value.aBool = (this.getIntegerSave(parameterHandle) != 0);
                 }
             }
             return parameter;
@@ -107,18 +97,15 @@ namespace pelvavio.Interface
         /// </summary>
         public unsafe SavePicture(global::__SavePictureHandle__* newHandle)
         {
-            System.Boolean _1_disposing = false;
+            bool setupSucceeded = false;
             try
             {
                 this.handle = newHandle;
-                {
-                    System.Type _1_type = typeof(SavePicture);
-                }
-                _1_disposing = true;
+                setupSucceeded = true;
             }
             finally
             {
-                if ((!(_1_disposing)))
+                if ((!(setupSucceeded)))
                 {
                     base.Dispose(true);
                 }
@@ -127,18 +114,15 @@ namespace pelvavio.Interface
         
         public unsafe SavePicture(System.IntPtr newHandle)
         {
-            System.Boolean _1_disposing = false;
+            bool setupSucceeded = false;
             try
             {
                 this.handle = ((global::__SavePictureHandle__*)(newHandle.ToPointer()));
-                {
-                    System.Type _1_type = typeof(SavePicture);
-                }
-                _1_disposing = true;
+                setupSucceeded = true;
             }
             finally
             {
-                if ((!(_1_disposing)))
+                if ((!(setupSucceeded)))
                 {
                     base.Dispose(true);
                 }
@@ -157,7 +141,6 @@ namespace pelvavio.Interface
 
         public void _init()
         {
-            System.Type _1_type = typeof(SavePicture);
         }
         
         public unsafe void eraseSave()
@@ -206,7 +189,7 @@ namespace pelvavio.Interface
         public unsafe void copyUsedParametersTo(SavePicture dst)
         {
             int e = ((int)(global::Module1.SavePicture_copyUsedParametersTo(handle, ((dst != null) 
-                            ? dst.handle : ((global::__SavePictureHandle__*)(0))))));
+                            ? dst.handle : null))));
             if ((e != 0))
             {
                 string msg = this.getLastErrorString();
