@@ -28,7 +28,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys the table; delete then releases the parser's memory.
     /// </summary>
-    internal static void LanguageParser_destroy(LanguageParser* parser)
+    internal static void LanguageParser_delete(LanguageParser* parser)
     {
         Erase(parser);
     }

@@ -33,7 +33,7 @@ namespace pelvavio.Base
       //! Reset existing list
       public unsafe void Reset()
       {
-        global::Module1.afc(_component);
+        global::Module1.FavoritesSet_reset(_component);
          // The cache is re-read after the native reset so the indexer reflects the cleared state.
          Refresh();
       }

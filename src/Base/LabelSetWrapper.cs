@@ -20,7 +20,7 @@ namespace pelvavio.Base
          {
             // If allocation returned null, ls stays null and so does _instance.
             if (memory != null)
-               ls = global::Module1.agz(memory);
+               ls = global::Module1.LabelSet_construct(memory);
             constructed = true;
          }
          finally
@@ -41,15 +41,15 @@ namespace pelvavio.Base
       //! Returns number of used labels
       public unsafe int UsedLabels
       {
-         get { return (int)global::Module1.agr(_instance); }
+         get { return (int)global::Module1.LabelSet_getUsedLabels(_instance); }
          // Negative values wrap, e.g. -1 becomes 4294967295.
-         set { global::Module1.agu(_instance, (uint)value); }
+         set { global::Module1.LabelSet_setUsedLabels(_instance, (uint)value); }
       }
 
       //! Static function to initialize a predefined set
       public static unsafe LabelSetWrapper getPreset(string name)
       {
-         return new LabelSetWrapper(global::Module1.ago(NameToSet(name)));
+         return new LabelSetWrapper(global::Module1.LabelSet_getPreset(NameToSet(name)));
       }
       
       public unsafe GUI_Common.LabelSet* LabelSet 
@@ -60,13 +60,13 @@ namespace pelvavio.Base
       public unsafe void loadSet(string name)
       {
          DefaultLabelSet def = NameToSet(name);
-         global::Module1.agx(_instance, def);
+         global::Module1.LabelSet_loadSet(_instance, def);
       }
       public unsafe bool IsEqualTo(LabelSetWrapper y)
       {
          GUI_Common.LabelSet *y_instance = y._instance;
          // y must be non-null, because its native pointer is read directly.
-         return global::Module1.aha(_instance, y_instance);
+         return global::Module1.LabelSet_isEqualTo(_instance, y_instance);
       }
 
       #region IDisposable Members

@@ -59,12 +59,12 @@ namespace pelvavio.Editlist
 
         public unsafe void reset()
         {
-            Module1.arf(_controller, false);
+            Module1.EditListController_reset(_controller, false);
         }
 
         public unsafe void dump()
         {
-            Module1.are(_controller);
+            Module1.EditListController_dump(_controller);
         }
 
         public pelvavio.Interface.FilterChain FilterChain
@@ -84,7 +84,7 @@ namespace pelvavio.Editlist
             get
             {
                 GUI_Common.EditListModel* model;
-                model = Module1.ard(_controller);
+                model = Module1.EditListController_getTree(_controller);
                 if (model == null)
                     return null;
                 return new EditListModelWrapper(model);
@@ -99,7 +99,7 @@ namespace pelvavio.Editlist
             get
             {
                 GUI_Common.EditListModelFS* ef;
-                ef = Module1.arc(_controller);
+                ef = Module1.EditListController_getActiveFilterStep(_controller);
                 if (ef == null)
                     return null;
                 return new EditListModelFSWrapper(ef);
@@ -114,7 +114,7 @@ namespace pelvavio.Editlist
             get
             {
                 GUI_Common.EditListModelFilter* ef;
-                ef = Module1.arb(_controller);
+                ef = Module1.EditListController_getActiveFilter(_controller);
                 if (ef == null)
                     return null;
                 return new EditListModelFilterWrapper(ef);
@@ -128,7 +128,7 @@ namespace pelvavio.Editlist
         public unsafe pelvavio.Interface.FilterChain getSelectedFilterChain(pelvavio.Interface.Engine e)
         {
             PELVAVIO_CPP_IF.IfFilterChain* fc;
-            fc = Module1.ara(_controller, e.Handle());
+            fc = Module1.EditListController_getSelectedFilterChain(_controller, e.Handle());
             if (fc == null)
                 return null;
             return new pelvavio.Interface.FilterChain(*((int*)((byte*)fc + 4)));
@@ -136,67 +136,67 @@ namespace pelvavio.Editlist
 
         public unsafe void imageWasLoaded()
         {
-            Module1.aqr(_controller);
+            Module1.EditListController_imageWasLoaded(_controller);
         }
 
         public unsafe bool canDeselectAllSelections()
         {
-            return Module1.aqf(_controller);
+            return Module1.EditListController_canDeselectAllSelections(_controller);
         }
 
         public unsafe bool isInkingForActiveStepOn()
         {
-            return Module1.apw(_controller);
+            return Module1.EditListController_isInkingForActiveStepOn(_controller);
         }
 
         public unsafe bool canAddBlackPointToCurrentStep()
         {
-            return Module1.apu(_controller);
+            return Module1.EditListController_canAddBlackPointToCurrentStep(_controller);
         }
 
         public unsafe bool canAddWhitePointToCurrentStep()
         {
-            return Module1.apt(_controller);
+            return Module1.EditListController_canAddWhitePointToCurrentStep(_controller);
         }
 
         public unsafe bool canResetUPoint()
         {
-            return Module1.aps(_controller);
+            return Module1.EditListController_canResetUPoint(_controller);
         }
 
         public unsafe bool canDelete()
         {
-            return Module1.apr(_controller);
+            return Module1.EditListController_canDelete(_controller);
         }
 
         public unsafe bool canEdit(IEditListComponentWrapper comp)
         {
-            return Module1.apq(_controller, comp.Component);
+            return Module1.EditListController_canEdit(_controller, comp.Component);
         }
 
         public unsafe bool isUPointActive()
         {
-            return Module1.anw(_controller);
+            return Module1.EditListController_isUPointActive(_controller);
         }
 
         public unsafe bool canDuplicateUPoints()
         {
-            return Module1.anv(_controller);
+            return Module1.EditListController_canDuplicateUPoints(_controller);
         }
 
         public unsafe bool canShowUPointInking()
         {
-            return Module1.ant(_controller);
+            return Module1.EditListController_canShowUPointInking(_controller);
         }
 
         public unsafe bool canShowUPoints()
         {
-            return Module1.anl(_controller);
+            return Module1.EditListController_canShowUPoints(_controller);
         }
 
         public unsafe bool isSCPSelected()
         {
-            return Module1.apl(_controller);
+            return Module1.EditListController_isSCPSelected(_controller);
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace pelvavio.Editlist
         {
             set
             {
-                Module1.apk(value);
+                Module1.EditListController_setKeepStepsActive(value);
             }
         }
 
@@ -217,17 +217,17 @@ namespace pelvavio.Editlist
         /// </summary>
         public unsafe bool hasRevertButton(IEditListComponentWrapper component)
         {
-            return Module1.ank(component.Component, _controller);
+            return Module1.EditListController_hasRevertButton(component.Component, _controller);
         }
 
         public unsafe bool isRevertEnabled(IEditListComponentWrapper component)
         {
-            return Module1.anj(component.Component, _controller);
+            return Module1.EditListController_isRevertEnabled(component.Component, _controller);
         }
 
         public unsafe bool hasDeleteButton(IEditListComponentWrapper component)
         {
-            return Module1.ani(component.Component, _controller);
+            return Module1.EditListController_hasDeleteButton(component.Component, _controller);
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace pelvavio.Editlist
         {
             if (disposing)
             {
-                awl();
+                ReleaseController();
             }
         }
 

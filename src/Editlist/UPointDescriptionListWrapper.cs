@@ -29,7 +29,7 @@ namespace pelvavio.Editlist
         {
             get
             {
-                return new UPointDescriptionListWrapper(Module1.ati());
+                return new UPointDescriptionListWrapper(Module1.UPointDescriptionList_getCCPDescriptions());
             }
         }
 
@@ -37,7 +37,7 @@ namespace pelvavio.Editlist
         {
             get
             {
-                return new UPointDescriptionListWrapper(Module1.ath());
+                return new UPointDescriptionListWrapper(Module1.UPointDescriptionList_getBPDescriptions());
             }
         }
 
@@ -45,7 +45,7 @@ namespace pelvavio.Editlist
         {
             get
             {
-                return new UPointDescriptionListWrapper(Module1.atg());
+                return new UPointDescriptionListWrapper(Module1.UPointDescriptionList_getWPDescriptions());
             }
         }
 
@@ -53,7 +53,7 @@ namespace pelvavio.Editlist
         {
             get
             {
-                return new UPointDescriptionListWrapper(Module1.atf());
+                return new UPointDescriptionListWrapper(Module1.UPointDescriptionList_getNPDescriptions());
             }
         }
 
@@ -61,7 +61,7 @@ namespace pelvavio.Editlist
         {
             get
             {
-                return new UPointDescriptionListWrapper(Module1.ate());
+                return new UPointDescriptionListWrapper(Module1.UPointDescriptionList_getBPNPWPDescriptions());
             }
         }
 
@@ -69,7 +69,7 @@ namespace pelvavio.Editlist
         {
             get
             {
-                return new UPointDescriptionListWrapper(Module1.atd());
+                return new UPointDescriptionListWrapper(Module1.UPointDescriptionList_getRedEyeDescriptions());
             }
         }
 
@@ -77,7 +77,7 @@ namespace pelvavio.Editlist
         {
             get
             {
-                return new UPointDescriptionListWrapper(Module1.atc());
+                return new UPointDescriptionListWrapper(Module1.UPointDescriptionList_getSelectionDescriptions());
             }
         }
 
@@ -93,7 +93,7 @@ namespace pelvavio.Editlist
                 _component = this._component;
                 if (_component == null)
                     return true;
-                return Module1.ata(_component);
+                return Module1.UPointDescriptionList_isEmpty(_component);
             }
         }
 
@@ -104,7 +104,7 @@ namespace pelvavio.Editlist
         {
             get
             {
-                return (int)Module1.atl(_component);
+                return (int)Module1.UPointDescriptionList_getUPointDescriptionCount(_component);
             }
         }
 
@@ -114,7 +114,7 @@ namespace pelvavio.Editlist
         /// </summary>
         public unsafe UPointDescriptionWrapper getUPointDescription(int index)
         {
-            return new UPointDescriptionWrapper(Module1.atk(_component, (uint)(index)));
+            return new UPointDescriptionWrapper(Module1.UPointDescriptionList_getUPointDescription(_component, (uint)(index)));
         }
 
         protected virtual void Dispose(bool disposing)

@@ -27,10 +27,10 @@ namespace Languages
       private unsafe void Cleanup()
       {
          // Only Dispose reaches this, because there is no finalizer. The parser is handed to
-         // Module1.LanguageParser_destroy before it is deleted.
+         // Module1.LanguageParser_delete before it is deleted.
          if (_languageParser != null)
          {
-            Module1.LanguageParser_destroy(_languageParser);
+            Module1.LanguageParser_delete(_languageParser);
             Module1.delete(_languageParser);
             _languageParser = null;
          }
