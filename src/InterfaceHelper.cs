@@ -179,7 +179,7 @@ namespace pelvavio
         /// Reads a native vector of 28-byte string objects through its first and last pointers; the
         /// element count is the byte span divided by 28, e.g. a span of 84 gives 3 strings.
         /// </summary>
-        public static unsafe string[] convert2mcpp(std.al* value)
+        public static unsafe string[] convert2mcpp(std.vector<std.@string>* value)
         {
             int first = *(int*)value;
             // The end pointer sits 4 bytes after the begin pointer, which again assumes 32-bit

@@ -7,7 +7,7 @@ internal unsafe partial class Module1
     /// capacity. A capacity of 16 or more means the first word points to heap storage, while 15
     /// means the characters sit inline in the object.
     /// </summary>
-    internal static void ss(global::std.i* a)
+    internal static void ss(global::std.@string* a)
     {
         // Only heap storage is freed. An inline buffer is part of the object and must not be
         // passed to delete.
@@ -23,7 +23,7 @@ internal unsafe partial class Module1
     /// terminating zero in the first byte. It frees nothing, so it must only be used on memory that
     /// does not yet own a buffer.
     /// </summary>
-    internal static global::std.i* su(global::std.i* a)
+    internal static global::std.@string* su(global::std.@string* a)
     {
         *((int*)((global::System.IntPtr)a + 20 * 1)) = 15;
         *((int*)((global::System.IntPtr)a + 16 * 1)) = 0;
@@ -49,7 +49,7 @@ internal unsafe partial class Module1
         *((int*)((global::System.IntPtr)a + 8 * 1)) = 0;
     }
 
-    internal static void sz(global::std.al* a)
+    internal static void sz(global::std.vector<global::std.@string>* a)
     {
         ti(a);
     }
@@ -58,13 +58,13 @@ internal unsafe partial class Module1
     /// Appends a copy of _Val to a vector of 28-byte strings, growing the storage first when last
     /// equals end.
     /// </summary>
-    internal static void ta(global::std.al* a, global::std.i* _Val)
+    internal static void ta(global::std.vector<global::std.@string>* a, global::std.@string* _Val)
     {
         void* rawTarget;
-        global::std.i* target;
+        global::std.@string* target;
         uint last;
         int isInside;
-        global::std.i* allocated;
+        global::std.@string* allocated;
 
         last = (uint)(*((int*)((global::System.IntPtr)a + 4 * 1)));
         // Checks whether _Val lies inside the vector's own storage. If it does, growing the
@@ -84,8 +84,8 @@ internal unsafe partial class Module1
             int index = ((int)_Val - *((int*)a)) / 28;
             if ((int)last == *((int*)((global::System.IntPtr)a + 8 * 1)))
                 th(a, 1U);
-            global::std.i* source = (global::std.i*)(index * 28 + *((int*)a));
-            target = (global::std.i*)*((int*)((global::System.IntPtr)a + 4 * 1));
+            global::std.@string* source = (global::std.@string*)(index * 28 + *((int*)a));
+            target = (global::std.@string*)*((int*)((global::System.IntPtr)a + 4 * 1));
             allocated = target;
             bool constructed = false;
             try
@@ -117,7 +117,7 @@ internal unsafe partial class Module1
             if ((int)last == *((int*)((global::System.IntPtr)a + 8 * 1)))
                 th(a, 1U);
             rawTarget = (void*)*((int*)((global::System.IntPtr)a + 4 * 1));
-            allocated = (global::std.i*)rawTarget;
+            allocated = (global::std.@string*)rawTarget;
             bool constructed = false;
             try
             {
@@ -127,7 +127,7 @@ internal unsafe partial class Module1
                     *((int*)((global::System.IntPtr)rawTarget + 16 * 1)) = 0;
                     *((sbyte*)rawTarget) = 0;
 
-                    ui((global::std.i*)rawTarget, _Val, 0U, uint.MaxValue);
+                    ui((global::std.@string*)rawTarget, _Val, 0U, uint.MaxValue);
                 }
                 constructed = true;
             }
@@ -179,14 +179,14 @@ internal unsafe partial class Module1
     /// Destroys each 28-byte string element in the range from first to last, then frees the storage
     /// and clears all three pointers.
     /// </summary>
-    internal static void ti(global::std.al* a)
+    internal static void ti(global::std.vector<global::std.@string>* a)
     {
         if (*((int*)a) != 0)
         {
             aeu((global::std._Container_base0*)a);
-            global::std.i* current;
-            global::std.i* end = (global::std.i*)*((int*)((global::System.IntPtr)a + 4 * 1));
-            current = (global::std.i*)*((int*)a);
+            global::std.@string* current;
+            global::std.@string* end = (global::std.@string*)*((int*)((global::System.IntPtr)a + 4 * 1));
+            current = (global::std.@string*)*((int*)a);
             if (current != end)
             {
                 do
@@ -198,7 +198,7 @@ internal unsafe partial class Module1
                     *((int*)((global::System.IntPtr)current + 20 * 1)) = 15;
                     *((int*)((global::System.IntPtr)current + 16 * 1)) = 0;
                     *((sbyte*)current) = 0;
-                    current = (global::std.i*)((global::System.IntPtr)current + 28);
+                    current = (global::std.@string*)((global::System.IntPtr)current + 28);
                 }
                 while (current != end);
             }
@@ -240,9 +240,9 @@ internal unsafe partial class Module1
     /// Destroys the strings in the range from _First to _Last without freeing the storage. An empty
     /// range does nothing. Offset 20 - 4 is the length field at 16.
     /// </summary>
-    internal static void tm(global::std.al* a, global::std.i* _First, global::std.i* _Last)
+    internal static void tm(global::std.vector<global::std.@string>* a, global::std.@string* _First, global::std.@string* _Last)
     {
-        global::std.i* current;
+        global::std.@string* current;
         current = _First;
         if (_First != _Last)
         {
@@ -253,13 +253,13 @@ internal unsafe partial class Module1
                 *((int*)((global::System.IntPtr)current + 20 * 1)) = 15;
                 *((int*)((global::System.IntPtr)current + 20 * 1 - 4)) = 0;
                 *((sbyte*)current) = 0;
-                current = (global::std.i*)((global::System.IntPtr)current + 28);
+                current = (global::std.@string*)((global::System.IntPtr)current + 28);
             }
             while (current != _Last);
         }
     }
 
-    internal static void tn(global::std.bk* unnamed0, global::std.i* _Ptr, uint unnamed1)
+    internal static void tn(global::std.bk* unnamed0, global::std.@string* _Ptr, uint unnamed1)
     {
         delete((void*)_Ptr);
     }
@@ -276,9 +276,9 @@ internal unsafe partial class Module1
     /// Copy-constructs a string at _Pdest. A null destination is skipped, and the slot is released
     /// if the copy throws.
     /// </summary>
-    internal static void tp(global::std.bk* _Alval, global::std.i* _Pdest, global::std.i* _Src)
+    internal static void tp(global::std.bk* _Alval, global::std.@string* _Pdest, global::std.@string* _Src)
     {
-        global::std.i* allocated;
+        global::std.@string* allocated;
         void* rawTarget = (void*)_Pdest;
         allocated = _Pdest;
         bool constructed = false;
@@ -310,13 +310,13 @@ internal unsafe partial class Module1
         return (tx(first, last, _Ptr, (global::std.bm*)((global::System.IntPtr)a + 12 * 1), tag));
     }
 
-    internal static global::std.i* ts(global::std.al* a, global::std.i* _First, global::std.i* _Last, global::std.i* _Ptr)
+    internal static global::std.@string* ts(global::std.vector<global::std.@string>* a, global::std.@string* _First, global::std.@string* _Last, global::std.@string* _Ptr)
     {
         global::std._Nonscalar_ptr_iterator_tag tag = default(global::std._Nonscalar_ptr_iterator_tag);
         return (tz(_First, _Last, _Ptr, (global::std.bk*)((global::System.IntPtr)a + 12 * 1), 0, tag));
     }
 
-    internal static void ua(global::std.bk* _Alval, global::std.i* _Pdest)
+    internal static void ua(global::std.bk* _Alval, global::std.@string* _Pdest)
     {
         if (16U <= (uint)(*((int*)((global::System.IntPtr)_Pdest + 20 * 1))))
             delete(*((int*)_Pdest));
@@ -380,9 +380,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ue(global::std.bk* _Alval, global::std.i* _Pdest, global::std.i* _Src)
+    internal static void ue(global::std.bk* _Alval, global::std.@string* _Pdest, global::std.@string* _Src)
     {
-        global::std.i* allocated = _Pdest;
+        global::std.@string* allocated = _Pdest;
         bool constructed = false;
         try
         {
@@ -409,7 +409,7 @@ internal unsafe partial class Module1
     /// hand over their heap pointer, and _Right's pointer is cleared so only one of the two strings
     /// owns the buffer.
     /// </summary>
-    internal static global::std.i* ui(global::std.i* a, global::std.i* _Right)
+    internal static global::std.@string* ui(global::std.@string* a, global::std.@string* _Right)
     {
         // A self-move is skipped. Clearing a first would otherwise wipe the source.
         if (a != _Right)
@@ -438,7 +438,7 @@ internal unsafe partial class Module1
     internal static void delete(void* a, void* b) { }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool uj(global::std.i* a, sbyte* _Ptr)
+    internal static bool uj(global::std.@string* a, sbyte* _Ptr)
     {
         sbyte* data;
         sbyte* start;
@@ -467,7 +467,7 @@ internal unsafe partial class Module1
     /// Builds a string from a zero-terminated char pointer. The length is found by scanning to the
     /// terminator, so "abc" gives 3, and an empty string gives 0.
     /// </summary>
-    internal static global::std.i* su(global::std.i* a, sbyte* _Ptr)
+    internal static global::std.@string* su(global::std.@string* a, sbyte* _Ptr)
     {
         sbyte* end;
         int length;
@@ -488,7 +488,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static global::std.i* uu(global::std.al* a, global::std.bs _First, global::std.bs _Last, global::std.i* _Ptr)
+    internal static global::std.@string* uu(global::std.vector<global::std.@string>* a, global::std.bs _First, global::std.bs _Last, global::std.@string* _Ptr)
     {
         global::std._Nonscalar_ptr_iterator_tag tag = default(global::std._Nonscalar_ptr_iterator_tag);
         global::std.bs last = _Last;
@@ -506,7 +506,7 @@ internal unsafe partial class Module1
     /// Returns a newly allocated zero-terminated copy of the string's characters. The caller owns
     /// the result.
     /// </summary>
-    internal static sbyte* vb(global::std.i* s)
+    internal static sbyte* vb(global::std.@string* s)
     {
         sbyte* result;
         sbyte* target;
@@ -566,13 +566,13 @@ internal unsafe partial class Module1
         return ((global::std.cb._Node**)((global::System.IntPtr)_Pnode + 8 * 1));
     }
 
-    internal static global::std.i* vi(global::std.cb._Node* _Pnode)
+    internal static global::std.@string* vi(global::std.cb._Node* _Pnode)
     {
-        return ((global::std.i*)((global::System.IntPtr)_Pnode + 12 * 1));
+        return ((global::std.@string*)((global::System.IntPtr)_Pnode + 12 * 1));
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool vk(global::std.j* a, char* _Ptr)
+    internal static bool vk(global::std.wstring* a, char* _Ptr)
     {
         char* data;
         char* start;
@@ -601,7 +601,7 @@ internal unsafe partial class Module1
     /// Wide-string move. The inline capacity is 7 characters, and anything at 8 or above lives on
     /// the heap.
     /// </summary>
-    internal static global::std.j* vl(global::std.j* a, global::std.j* _Right)
+    internal static global::std.wstring* vl(global::std.wstring* a, global::std.wstring* _Right)
     {
         if (a != _Right)
         {
@@ -626,7 +626,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static void vq(global::std.j* a)
+    internal static void vq(global::std.wstring* a)
     {
         if (8U <= (uint)(*((int*)((global::System.IntPtr)a + 20 * 1))))
             delete(*((int*)a));
@@ -706,7 +706,7 @@ internal unsafe partial class Module1
         return ((sbyte*)((global::System.IntPtr)_Pnode + 40 * 1));
     }
 
-    internal static global::std.i* wp(global::std.i* _Val)
+    internal static global::std.@string* wp(global::std.@string* _Val)
     {
         return _Val;
     }
@@ -862,7 +862,7 @@ internal unsafe partial class Module1
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool aar(global::std.i* _Left, global::std.i* _Right)
+    internal static bool aar(global::std.@string* _Left, global::std.@string* _Right)
     {
         uint rightLength;
         sbyte* rightData;
@@ -877,7 +877,7 @@ internal unsafe partial class Module1
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool aar(global::std.i* _Left, sbyte* _Right)
+    internal static bool aar(global::std.@string* _Left, sbyte* _Right)
     {
         sbyte* end;
         end = _Right;
@@ -1096,7 +1096,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Sets up an empty wide string: inline capacity 7, length 0, and a two-byte zero terminator.
     /// </summary>
-    internal static global::std.j* abv(global::std.j * a)
+    internal static global::std.wstring* abv(global::std.wstring * a)
     {
         *((int*)((global::System.IntPtr)a + 20 * 1)) = 7;
         *((int*)((global::System.IntPtr)a + 16 * 1)) = 0;
@@ -1108,7 +1108,7 @@ internal unsafe partial class Module1
     /// Builds a wide string from a zero-terminated UTF-16 pointer. The pointer difference counts
     /// characters, not bytes.
     /// </summary>
-    internal static global::std.j* abv(global::std.j * a, char* _Ptr)
+    internal static global::std.wstring* abv(global::std.wstring * a, char* _Ptr)
     {
         char* end;
         *((int*)((global::System.IntPtr)a + 20 * 1)) = 7;

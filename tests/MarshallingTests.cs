@@ -134,9 +134,9 @@ public unsafe class MarshallingTests
         vector[1] = (int)(elements + 84);
         vector[2] = vector[1];
 
-        Assert.Equal(new[] { "short", "a string longer than fifteen", "" }, InterfaceHelper.convert2mcpp((std.al*)vector));
+        Assert.Equal(new[] { "short", "a string longer than fifteen", "" }, InterfaceHelper.convert2mcpp((std.vector<std.@string>*)vector));
         vector[1] = vector[0];
-        Assert.Empty(InterfaceHelper.convert2mcpp((std.al*)vector));
+        Assert.Empty(InterfaceHelper.convert2mcpp((std.vector<std.@string>*)vector));
     }
 
     [Fact]
