@@ -639,7 +639,7 @@ internal unsafe partial class Module1
     /// Fills a with the width at offset 0 and the height at offset 4, taken from the layouter
     /// singleton's size callback. userData is ignored.
     /// </summary>
-    internal static global::GUI_Common.ap* vx(global::GUI_Common.ap * a, void* userData, sbyte* arg, GUI_Common.DOMControlType type, GUI_Common.FontType ft)
+    internal static global::GUI_Common.Size* IPMXmlLayouterSizeResult(global::GUI_Common.Size * a, void* userData, sbyte* arg, GUI_Common.DOMControlType type, GUI_Common.FontType ft)
     {
         int height;
         global::System.Drawing.Size size = pelvavio.Base.IPMXmlLayouter.Instance.MySizeResultCallback(arg, type, ft);
@@ -779,7 +779,7 @@ internal unsafe partial class Module1
         arl((global::std.cp*)inner);
     }
 
-    internal static global::GUI_Common.ap* SizeResult(global::GUI_Common.ap * a, void* userData, sbyte* arg, GUI_Common.DOMControlType type, GUI_Common.FontType ft)
+    internal static global::GUI_Common.Size* SizeResult(global::GUI_Common.Size * a, void* userData, sbyte* arg, GUI_Common.DOMControlType type, GUI_Common.FontType ft)
     {
         int height;
         global::System.Drawing.Size size = pelvavio.Editlist.EditListControllerWrapper.MySizeResultCallback(arg, type, ft);
