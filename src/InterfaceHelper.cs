@@ -25,14 +25,14 @@ namespace pelvavio
             // when an error string came with it.
             switch (errorCode)
             {
-                case 43:                                          throw new FileFormatUnrecognizedException(errorString);
-                case 32:                                          throw new FileIOException(errorString);
+                case (int)Error.FILE_FORMAT_UNRECOGNIZED:         throw new FileFormatUnrecognizedException(errorString);
+                case (int)Error.FILE_IO_ERROR:                    throw new FileIOException(errorString);
                 // The engine's error string is dropped here and a fixed message is used instead.
-                case 3:                                           throw new System.OutOfMemoryException("Engine is out of Memory");
-                case 1104:                                        throw new EngineException(errorCode, errorString);
-                case 5:                                           throw new EngineException(errorCode, errorString);
-                case 1110:                                        throw new WrongCoordinates();
-                case 1108:                                        throw new PixelNotCalculated("Color of Pixel not calculated");
+                case (int)Error.MEM_ALLOC_FAILED:                 throw new System.OutOfMemoryException("Engine is out of Memory");
+                case (int)Error.DEBUGGER_PRESENT:                 throw new EngineException(errorCode, errorString);
+                case (int)Error.OPERATION_CANCELLED:              throw new EngineException(errorCode, errorString);
+                case (int)Error.WRONG_COORDINATES:                throw new WrongCoordinates();
+                case (int)Error.PIXEL_NOT_CALCULATED:             throw new PixelNotCalculated("Color of Pixel not calculated");
                 default:
                     // An unlisted code with an empty error string returns silently, so callers
                     // passing "" (as setNumberOfOpenPictures does) never see a failure for such
