@@ -83,7 +83,7 @@ namespace pelvavio.Base
         private IntPtr _lcMine;
         private unsafe void* _packetsBuffer;
 
-        protected void raise_PacketSender(object value0, List<PacketEventArgs> value1)
+        protected void raise_PacketSender(object sender, List<PacketEventArgs> arg)
         {
             // The delegate is copied first so a handler removed on another thread cannot turn it
             // null between the test and the call.
@@ -91,7 +91,7 @@ namespace pelvavio.Base
             if (packetSenderCopy != null)
             {
                 // Unlike OnPacket, the sender is whatever the caller passes.
-                packetSenderCopy(value0,   value1  );
+                packetSenderCopy(sender, arg);
             }
         }
 

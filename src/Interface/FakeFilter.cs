@@ -23,13 +23,13 @@ namespace pelvavio.Interface
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_SettingParameter(Filter value0, string value1, pelvavio.Interface.Types.IPMParameter value2)
+        protected void raise_SettingParameter(Filter sender, string parametername, pelvavio.Interface.Types.IPMParameter parameter)
         {
             {
                 var _evt = _settingParameter;
                 if (_evt == null)
                     return;
-                _evt.Invoke(value0, value1, value2);
+                _evt.Invoke(sender, parametername, parameter);
                 return;
             }
         }
@@ -48,13 +48,13 @@ namespace pelvavio.Interface
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_GettingParameter(Filter value0, string value1, pelvavio.Interface.Types.IPMParameter value2)
+        protected void raise_GettingParameter(Filter sender, string parametername, pelvavio.Interface.Types.IPMParameter parameter)
         {
             {
                 var _evt = _gettingParameter;
                 if (_evt == null)
                     return;
-                _evt.Invoke(value0, value1, value2);
+                _evt.Invoke(sender, parametername, parameter);
                 return;
             }
         }

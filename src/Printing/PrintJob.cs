@@ -32,13 +32,13 @@ namespace pelvavio.Printing
         /// handler in the invocation list.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName()]
-        protected bool raise_DoingPrint(object value0, DoPrintingArgs value1)
+        protected bool raise_DoingPrint(object sender, DoPrintingArgs args)
         {
             {
                 var _evt = _doingPrint;
                 if (_evt == null)
                     return false;
-                return _evt.Invoke(value0, value1);
+                return _evt.Invoke(sender, args);
             }
         }
         private DoPrintingHanlder _doingPrint;
@@ -55,13 +55,13 @@ namespace pelvavio.Printing
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_DonePrint(object value0, System.EventArgs value1)
+        protected void raise_DonePrint(object sender, System.EventArgs e)
         {
             {
                 var _evt = _donePrint;
                 if (_evt == null)
                     return;
-                _evt.Invoke(value0, value1);
+                _evt.Invoke(sender, e);
                 return;
             }
         }
@@ -79,13 +79,13 @@ namespace pelvavio.Printing
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
-        protected void raise_BeginPrint(object value0, System.EventArgs value1)
+        protected void raise_BeginPrint(object sender, System.EventArgs e)
         {
             {
                 var _evt = _beginPrint;
                 if (_evt == null)
                     return;
-                _evt.Invoke(value0, value1);
+                _evt.Invoke(sender, e);
                 return;
             }
         }
