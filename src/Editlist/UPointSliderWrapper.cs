@@ -44,8 +44,7 @@ namespace pelvavio.Editlist
             get
             {
                 // Read straight from byte offset 192 of the native slider as a float.
-                float _result = *(float*) ((byte*) _component + 192);
-                return _result;
+                return *(float*) ((byte*) _component + 192);
             }
         }
 

@@ -31,8 +31,7 @@ namespace pelvavio.Interface
         new public  unsafe IntPtr ToIntPtr()
         #pragma warning restore 109
         {
-            IntPtr temp = new System.IntPtr(handle);
-            return temp;
+            return new System.IntPtr(handle);
         }
 
         public void _init()

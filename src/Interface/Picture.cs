@@ -62,8 +62,7 @@ namespace pelvavio.Interface
                     width = 96;
                     height = 96;
                 }
-                pelvavio.Base.Resolution res = new pelvavio.Base.Resolution(width, height);
-                return res;
+                return new pelvavio.Base.Resolution(width, height);
             }
         }
         
